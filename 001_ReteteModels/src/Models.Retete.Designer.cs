@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
@@ -11,7 +11,7 @@ namespace Retete.Models
     /// <summary>
     /// Produse
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="Produs")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="Produs")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     public class Produs : EntityObject
@@ -47,7 +47,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Int32 ID
         {
             get
@@ -70,7 +70,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Nume
         {
             get
@@ -90,7 +90,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Decimal PretCumparare
         {
             get
@@ -110,7 +110,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String UnitateMasura
         {
             get
@@ -130,7 +130,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Categorie
         {
             get
@@ -150,7 +150,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Cod
         {
             get
@@ -170,7 +170,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Decimal Pret
         {
             get
@@ -192,7 +192,7 @@ namespace Retete.Models
     /// <summary>
     /// Receptii
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="Receptie")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="Receptie")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     public class Receptie : EntityObject
@@ -228,7 +228,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Int32 ID
         {
             get
@@ -251,7 +251,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Int32 Numar
         {
             get
@@ -271,7 +271,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.DateTime Data
         {
             get
@@ -291,7 +291,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Decimal Tva
         {
             get
@@ -311,7 +311,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String FurnizorNume
         {
             get
@@ -331,7 +331,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String FurnizorCodFiscal
         {
             get
@@ -351,7 +351,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String FurnizorCodRegistruComert
         {
             get
@@ -371,7 +371,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String FurnizorAdresa
         {
             get
@@ -391,7 +391,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String FurnizorJudet
         {
             get
@@ -411,7 +411,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String FurnizorCont
         {
             get
@@ -431,7 +431,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String FurnizorBanca
         {
             get
@@ -451,7 +451,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String TipDocumentLivrare
         {
             get
@@ -471,7 +471,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String NumarDocumentLivrare
         {
             get
@@ -491,7 +491,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Decimal CorectieValoare
         {
             get
@@ -511,7 +511,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Decimal CorectieValoareTva
         {
             get
@@ -531,7 +531,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Decimal CorectieValoareCuTva
         {
             get
@@ -556,8 +556,8 @@ namespace Retete.Models
         [XmlIgnoreAttribute()]
         [SoapIgnore()]
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_ReceptiiProduse_Receptii", "Produse")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<ReceptieProdus> Produse
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_ReceptiiProduse_Receptii", "Produse")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<ReceptieProdus> Produse
         {
             get
             {
@@ -580,7 +580,7 @@ namespace Retete.Models
     /// <summary>
     /// ReceptiiProduse
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="ReceptieProdus")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="ReceptieProdus")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     public class ReceptieProdus : EntityObject
@@ -618,7 +618,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Int32 ID
         {
             get
@@ -641,7 +641,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Int32 IDReceptie
         {
             get
@@ -661,7 +661,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Decimal Cantitate
         {
             get
@@ -681,7 +681,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Int32 IDProdus
         {
             get
@@ -701,7 +701,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Decimal PretCumparare
         {
             get
@@ -721,7 +721,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Decimal PretVanzare
         {
             get
@@ -741,7 +741,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Decimal Gramaj
         {
             get
@@ -761,7 +761,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Boolean AdmiteTVA
         {
             get
@@ -786,7 +786,7 @@ namespace Retete.Models
         [XmlIgnoreAttribute()]
         [SoapIgnore()]
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_ReceptiiProduse_Receptii", "Receptie")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_ReceptiiProduse_Receptii", "Receptie")]
         public Receptie Receptie
         {
             get
@@ -823,7 +823,7 @@ namespace Retete.Models
         [XmlIgnoreAttribute()]
         [SoapIgnore()]
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_ReceptiiProduse_Produse", "Produs")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_ReceptiiProduse_Produse", "Produs")]
         public Produs Produs
         {
             get
@@ -855,12 +855,24 @@ namespace Retete.Models
             }
         }
         #endregion
+
+        public decimal Valoare { get { return Cantitate * PretCumparare; } }
+        public decimal ValoareTVA { get { return AdmiteTVA ? Valoare * Receptie.Tva / 100 : 0; } }
+        public decimal ValoareCuTVA { get { return Valoare + ValoareTVA; } }
+        public decimal ProcentAdaosComercial
+        {
+            get
+            {
+                decimal costUnitar = Cantitate * Gramaj != 0 ? ValoareCuTVA / (Cantitate * Gramaj) : 0;
+                return costUnitar != 0 ? (PretVanzare - costUnitar) * 100 / costUnitar : 0;
+            }
+        }
     }
     
     /// <summary>
     /// Retete
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="Reteta")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="Reteta")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     public class Reteta : EntityObject
@@ -896,7 +908,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Int32 ID
         {
             get
@@ -919,7 +931,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Nume
         {
             get
@@ -939,7 +951,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Decimal Pret
         {
             get
@@ -959,7 +971,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Cod
         {
             get
@@ -979,7 +991,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Int32 MultiplicatorCantitati
         {
             get
@@ -999,7 +1011,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Categorie
         {
             get
@@ -1019,7 +1031,7 @@ namespace Retete.Models
         /// No Metadata Documentation available.
         /// </summary>
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Cantitate
         {
             get
@@ -1044,8 +1056,8 @@ namespace Retete.Models
         [XmlIgnoreAttribute()]
         [SoapIgnore()]
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_ReteteProduse_Retete", "ReteteProduse")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<RetetaProdus> Produse
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_ReteteProduse_Retete", "ReteteProduse")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<RetetaProdus> Produse
         {
             get
             {
@@ -1065,8 +1077,8 @@ namespace Retete.Models
         [XmlIgnoreAttribute()]
         [SoapIgnore()]
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_MeniuriRetete_Retete", "MeniuriRetete")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<MeniuReteta> MeniuriRetete
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_MeniuriRetete_Retete", "MeniuriRetete")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<MeniuReteta> MeniuriRetete
         {
             get
             {
@@ -1086,8 +1098,8 @@ namespace Retete.Models
         [XmlIgnoreAttribute()]
         [SoapIgnore()]
         [DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_VanzariElemente_Retete", "VanzariElemente")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<ElementVanzare> ElementeVanzare
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_VanzariElemente_Retete", "VanzariElemente")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<ElementVanzare> ElementeVanzare
         {
             get
             {

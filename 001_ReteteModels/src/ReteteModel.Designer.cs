@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
@@ -54,7 +54,7 @@ public class ReteteEntities : ObjectContext
     /// <summary>
     /// Initialize a new ReteteEntities object.
     /// </summary>
-    public ReteteEntities(System.Data.EntityClient.EntityConnection connection) : 
+    public ReteteEntities(System.Data.Entity.Core.EntityClient.EntityConnection connection) : 
             base(connection, "ReteteEntities")
     {
         this.ContextOptions.LazyLoadingEnabled = true;
@@ -320,164 +320,6 @@ public class ReteteEntities : ObjectContext
     public void AddToVanzariBonuri(VanzareBon vanzareBon)
     {
         base.AddObject("VanzariBonuri", vanzareBon);
-    }
-
-    #endregion
-
-}
-
-/// <summary>
-/// No Metadata Documentation available.
-/// </summary>
-[EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="ElementStoc")]
-[Serializable()]
-[DataContractAttribute(IsReference=true)]
-public class ElementStoc : EntityObject
-{
-    /// <summary>
-    /// Create a new ElementStoc object.
-    /// </summary>
-    /// <param name="id">Initial value of the ID property.</param>
-    /// <param name="iDProdus">Initial value of the IDProdus property.</param>
-    /// <param name="data">Initial value of the Data property.</param>
-    /// <param name="cantitate">Initial value of the Cantitate property.</param>
-    public static ElementStoc CreateElementStoc(int id, int iDProdus, global::System.DateTime data, decimal cantitate)
-    {
-        ElementStoc elementStoc = new ElementStoc();
-        elementStoc.ID = id;
-        elementStoc.IDProdus = iDProdus;
-        elementStoc.Data = data;
-        elementStoc.Cantitate = cantitate;
-        return elementStoc;
-    }
-    #region Primitive Properties
-
-    /// <summary>
-    /// No Metadata Documentation available.
-    /// </summary>
-    [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
-    [DataMemberAttribute()]
-    public int ID
-    {
-        get
-        {
-            return _ID;
-        }
-        set
-        {
-            if (_ID != value)
-            {
-                ReportPropertyChanging("ID");
-                _ID = StructuralObject.SetValidValue(value);
-                ReportPropertyChanged("ID");
-            }
-        }
-    }
-    private int _ID;
-    #endregion
-
-    #region Primitive Properties
-
-    /// <summary>
-    /// No Metadata Documentation available.
-    /// </summary>
-    [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
-    [DataMemberAttribute()]
-    public int IDProdus
-    {
-        get
-        {
-            return _IDProdus;
-        }
-        set
-        {
-            ReportPropertyChanging("IDProdus");
-            _IDProdus = StructuralObject.SetValidValue(value);
-            ReportPropertyChanged("IDProdus");
-        }
-    }
-    private int _IDProdus;
-
-    /// <summary>
-    /// No Metadata Documentation available.
-    /// </summary>
-    [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
-    [DataMemberAttribute()]
-    public global::System.DateTime Data
-    {
-        get
-        {
-            return _Data;
-        }
-        set
-        {
-            ReportPropertyChanging("Data");
-            _Data = StructuralObject.SetValidValue(value);
-            ReportPropertyChanged("Data");
-        }
-    }
-    private global::System.DateTime _Data;
-
-    /// <summary>
-    /// No Metadata Documentation available.
-    /// </summary>
-    [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
-    [DataMemberAttribute()]
-    public decimal Cantitate
-    {
-        get
-        {
-            return _Cantitate;
-        }
-        set
-        {
-            ReportPropertyChanging("Cantitate");
-            _Cantitate = StructuralObject.SetValidValue(value);
-            ReportPropertyChanged("Cantitate");
-        }
-    }
-    private decimal _Cantitate;
-
-    #endregion
-
-    #region Navigation Properties
-
-    /// <summary>
-    /// No Metadata Documentation available.
-    /// </summary>
-    [DataMemberAttribute()]
-    [EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_Stoc_Produse", "Produs")]
-    [XmlIgnoreAttribute()]
-    [SoapIgnoreAttribute()]
-    public Produs Produs
-    {
-        get
-        {
-            return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_Stoc_Produse", "Produs").Value;
-        }
-        set
-        {
-            ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_Stoc_Produse", "Produs").Value = value;
-        }
-    }
-    /// <summary>
-    /// No Metadata Documentation available.
-    /// </summary>
-    [BrowsableAttribute(false)]
-    [DataMemberAttribute()]
-    public EntityReference<Produs> ProdusReference
-    {
-        get
-        {
-            return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_Stoc_Produse", "Produs");
-        }
-        set
-        {
-            if ((value != null))
-            {
-                ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Produs>("ReteteModel.FK_Stoc_Produse", "Produs", value);
-            }
-        }
     }
 
     #endregion
@@ -810,6 +652,8 @@ public class ElementVanzare : EntityObject
     }
 
     #endregion
+
+    public decimal Valoare { get { return Pret * Portii; } }
 
 }
 

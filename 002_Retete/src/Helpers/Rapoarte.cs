@@ -305,7 +305,7 @@ namespace Retete.Helpers
             sb.AppendLine("  </head>");
             sb.AppendLine("  <body style='font-family: Calibri; font-size: 11pt; color: #999999'>");
             sb.AppendLine("      <h1 style='font-size: 16pt'>Receptia " + receptie.Receptie.Numar.ToString() + " din data " + receptie.Receptie.Data.ToString("dd/MM/yyyy") + "</h1>");
-            sb.AppendLine("      <b>TVA: </b>" + (receptie.Receptie.Tva * 100).ToString("0", CultureInfo.InvariantCulture) + "%<br />");
+            sb.AppendLine("      <b>TVA: </b>" + receptie.Receptie.Tva.ToString("0", CultureInfo.InvariantCulture) + "%<br />");
             sb.AppendLine("      <b>Furnizor: </b>" + HttpUtility.HtmlEncode(receptie.Receptie.FurnizorNume) + "<br />");
             sb.AppendLine("      Receptie pentru documentul tip " + HttpUtility.HtmlEncode(receptie.Receptie.TipDocumentLivrare) + ", numar " + HttpUtility.HtmlEncode(receptie.Receptie.NumarDocumentLivrare) + "<br /><br />");
 
@@ -653,6 +653,109 @@ namespace Retete.Helpers
             return text;
         }
 
+        public static List<StocViewModel> GenereazaStoc(DateTime data)
+        {
+            ReteteEntities ctx = new ReteteEntities();
+            DateTime limita = data.Date.AddDays(1);
+
+            var inventare = ctx.Stoc.Where(element => element.Data < limita).ToList();
+            var receptii = ctx.ReceptiiProduse.Where(element => element.Receptie.Data < limita).Select(element => new { element.IDProdus, element.Receptie.Data, Cantitate = element.Cantitate * element.Gramaj }).ToList();
+            var vanzari = ctx.ElementeVanzari.Include("Vanzare").Where(element => element.Vanzare.Data < limita).ToList()
+                .SelectMany(element => Consum(element).Select(produs => new { IDProdus = produs.Key, Data = element.Vanzare.Data.Value, Cantitate = produs.Value })).ToList();
+
+            var stoc = new List<StocViewModel>();
+            foreach (Produs produs in ctx.Produse.OrderBy(element => element.Nume).ToList())
+            {
+                ElementStoc inventar = inventare.Where(element => element.IDProdus == produs.ID).OrderByDescending(element => element.Data).FirstOrDefault();
+                DateTime dataInventar = inventar == null ? DateTime.MinValue : inventar.Data;
+                decimal cantitate = (inventar == null ? 0 : inventar.Cantitate)
+                    + receptii.Where(element => element.IDProdus == produs.ID && element.Data > dataInventar).Sum(element => element.Cantitate)
+                    - vanzari.Where(element => element.IDProdus == produs.ID && element.Data > dataInventar).Sum(element => element.Cantitate);
+
+                stoc.Add(RandStoc(produs, cantitate));
+            }
+
+            return stoc;
+        }
+
+        public static List<StocViewModel> GenereazaVanzari(DateTime data, string categorie)
+        {
+            ReteteEntities ctx = new ReteteEntities();
+            DateTime inceput = data.Date;
+            DateTime limita = inceput.AddDays(1);
+
+            return GenereazaConsum(ctx, ctx.ElementeVanzari.Where(element => element.Vanzare.Data >= inceput && element.Vanzare.Data < limita).ToList(), categorie);
+        }
+
+        public static List<StocViewModel> GenereazaVanzariLunare(int luna, int an, string categorie)
+        {
+            ReteteEntities ctx = new ReteteEntities();
+            DateTime inceput = new DateTime(an, luna, 1);
+            DateTime limita = inceput.AddMonths(1);
+
+            return GenereazaConsum(ctx, ctx.ElementeVanzari.Where(element => element.Vanzare.Data >= inceput && element.Vanzare.Data < limita).ToList(), categorie);
+        }
+
+        public static List<StocViewModel> GenereazaVanzariRetete(DateTime data)
+        {
+            ReteteEntities ctx = new ReteteEntities();
+            List<StocViewModel> vanzari = GenereazaVanzariSimple(data).Where(element => element.ID != 0).ToList();
+
+            foreach (StocViewModel element in vanzari)
+            {
+                if (element.Categorie == "Meniu")
+                    element.PretCumparare = ctx.Meniuri.First(meniu => meniu.ID == element.ID).Retete.Sum(meniuReteta => meniuReteta.Portii * CostPortie(meniuReteta.Reteta));
+                else
+                    element.PretCumparare = CostPortie(ctx.Retete.First(reteta => reteta.ID == element.ID));
+            }
+
+            return vanzari;
+        }
+
+        // produsele consumate de elementele vandute, cu cantitatile lor
+        private static List<StocViewModel> GenereazaConsum(ReteteEntities ctx, List<ElementVanzare> elemente, string categorie)
+        {
+            var consum = elemente.SelectMany(element => Consum(element)).GroupBy(element => element.Key).ToDictionary(grupa => grupa.Key, grupa => grupa.Sum(element => element.Value));
+
+            return ctx.Produse.ToList()
+                .Where(produs => consum.ContainsKey(produs.ID) && (String.IsNullOrEmpty(categorie) || produs.Categorie == categorie))
+                .OrderBy(produs => produs.Nume)
+                .Select(produs => RandStoc(produs, consum[produs.ID]))
+                .ToList();
+        }
+
+        // o reteta consuma pe portie cantitatea fiecarui ingredient impartita la multiplicator; un meniu isi consuma retetele
+        private static List<KeyValuePair<int, decimal>> Consum(ElementVanzare element)
+        {
+            var consum = new List<KeyValuePair<int, decimal>>();
+
+            if (element.IDProdus.HasValue)
+                consum.Add(new KeyValuePair<int, decimal>(element.IDProdus.Value, element.Portii));
+            else if (element.IDReteta.HasValue)
+                ConsumReteta(consum, element.Reteta, element.Portii);
+            else if (element.IDMeniu.HasValue)
+                foreach (MeniuReteta meniuReteta in element.Meniu.Retete)
+                    ConsumReteta(consum, meniuReteta.Reteta, element.Portii * meniuReteta.Portii);
+
+            return consum;
+        }
+
+        private static void ConsumReteta(List<KeyValuePair<int, decimal>> consum, Reteta reteta, decimal portii)
+        {
+            foreach (RetetaProdus produs in reteta.Produse)
+                consum.Add(new KeyValuePair<int, decimal>(produs.IDProdus, portii * produs.Cantitate / reteta.MultiplicatorCantitati));
+        }
+
+        private static decimal CostPortie(Reteta reteta)
+        {
+            return reteta.Produse.Sum(produs => produs.CostCumpararePortie);
+        }
+
+        private static StocViewModel RandStoc(Produs produs, decimal cantitate)
+        {
+            return new StocViewModel { ID = produs.ID, Cod = produs.Cod, Nume = produs.Nume, Categorie = produs.Categorie, UnitateMasura = produs.UnitateMasura, PretCumparare = produs.PretCumparare, Pret = produs.Pret, Cantitate = cantitate, CantitateTeoretica = cantitate };
+        }
+
         public static List<StocViewModel> GenereazaReceptii(DateTime data)
         {
             ReteteEntities ctx = new ReteteEntities();
@@ -676,8 +779,8 @@ namespace Retete.Helpers
                            select new { elementeVanzari.IDVanzare, IDElementVanzare = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.ID : (elementeVanzari.IDMeniu.HasValue == true ? elementeVanzari.Meniu.ID : 0), Cod = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.Cod : (elementeVanzari.IDMeniu.HasValue == true ? elementeVanzari.Meniu.Cod : string.Empty), Nume = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.Nume : (elementeVanzari.IDMeniu.HasValue == true ? elementeVanzari.Meniu.Denumire : string.Empty), UnitateMasura = "buc", Categorie = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.Categorie : (elementeVanzari.IDMeniu.HasValue == true ? "Meniu" : string.Empty), Cantitate = elementeVanzari.Portii, Pret = elementeVanzari.Pret };
 
             var grupe = from vanzare in elemente
-                        group vanzare by new { vanzare.IDElementVanzare, vanzare.Nume, vanzare.Cod, vanzare.UnitateMasura, vanzare.Categorie } into grupe
-                        select new StocViewModel { ID = grupe.Key.IDElementVanzare, Nume = grupe.Key.Nume, Cod = grupe.Key.Cod, Categorie = grupe.Key.Categorie, UnitateMasura = grupe.Key.UnitateMasura, Cantitate = grupe.Sum(element => element.Cantitate), Pret = grupe.Average(element => element.Pret), PretCumparare = grupe.Average(element => element.Pret) };
+                        group vanzare by new { vanzare.IDElementVanzare, vanzare.Nume, vanzare.Cod, vanzare.UnitateMasura, vanzare.Categorie } into grupa
+                        select new StocViewModel { ID = grupa.Key.IDElementVanzare, Nume = grupa.Key.Nume, Cod = grupa.Key.Cod, Categorie = grupa.Key.Categorie, UnitateMasura = grupa.Key.UnitateMasura, Cantitate = grupa.Sum(element => element.Cantitate), Pret = grupa.Average(element => element.Pret), PretCumparare = grupa.Average(element => element.Pret) };
 
             return grupe.ToList();
         }

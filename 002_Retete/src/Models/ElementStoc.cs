@@ -1,4 +1,16 @@
-[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("ReteteModel", "FK_Stoc_Produse", "Produs", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(Retete.Models.Produs), "Stoc", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Retete.Models.ElementStoc), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmSchemaAttribute()]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("ReteteModel", "FK_ReceptiiProduse_Receptii", "Receptie", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(Retete.Models.Receptie), "Produse", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Retete.Models.ReceptieProdus), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("ReteteModel", "FK_ReceptiiProduse_Produse", "Produs", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(Retete.Models.Produs), "ReceptiiProduse", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Retete.Models.ReceptieProdus), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("ReteteModel", "FK_ReteteProduse_Retete", "Reteta", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(Retete.Models.Reteta), "ReteteProduse", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Retete.Models.RetetaProdus), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("ReteteModel", "FK_ReteteProduse_Produse", "Produs", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(Retete.Models.Produs), "ReteteProduse", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Retete.Models.RetetaProdus), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("ReteteModel", "FK_MeniuriRetete_Meniuri", "Meniu", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(Retete.Models.Meniu), "MeniuriRetete", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Retete.Models.MeniuReteta), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("ReteteModel", "FK_MeniuriRetete_Retete", "Reteta", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(Retete.Models.Reteta), "MeniuriRetete", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Retete.Models.MeniuReteta), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("ReteteModel", "FK_VanzariElemente_Vanzari", "Vanzari", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(Retete.Models.Vanzare), "VanzariElemente", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Retete.Models.ElementVanzare), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("ReteteModel", "FK_VanzariElemente_Meniuri", "Meniu", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(Retete.Models.Meniu), "VanzariElemente", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Retete.Models.ElementVanzare), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("ReteteModel", "FK_VanzariElemente_Retete", "Reteta", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(Retete.Models.Reteta), "VanzariElemente", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Retete.Models.ElementVanzare), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("ReteteModel", "FK_ElementeVanzari_Produse", "Produs", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(Retete.Models.Produs), "ElementeVanzari", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Retete.Models.ElementVanzare), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("ReteteModel", "FK_VanzariBonuri_Vanzari", "Vanzare", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(Retete.Models.Vanzare), "VanzariBonuri", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Retete.Models.VanzareBon), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("ReteteModel", "FK_Stoc_Produse", "Produs", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(Retete.Models.Produs), "Stoc", global::System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Retete.Models.ElementStoc), true)]
 
 namespace Retete.Models
 {
@@ -7,9 +19,9 @@ namespace Retete.Models
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="ElementStoc")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="ElementStoc")]
     [global::System.Serializable()]
-    public partial class ElementStoc : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class ElementStoc : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// Create a new ElementStoc object.
@@ -32,7 +44,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int ID
         {
@@ -46,7 +58,7 @@ namespace Retete.Models
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -59,7 +71,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int IDProdus
         {
@@ -71,7 +83,7 @@ namespace Retete.Models
             {
                 OnIDProdusChanging(value);
                 ReportPropertyChanging("IDProdus");
-                _IDProdus = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _IDProdus = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IDProdus");
                 OnIDProdusChanged();
             }
@@ -83,7 +95,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime Data
         {
@@ -95,7 +107,7 @@ namespace Retete.Models
             {
                 OnDataChanging(value);
                 ReportPropertyChanging("Data");
-                _Data = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Data = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Data");
                 OnDataChanged();
             }
@@ -107,7 +119,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public decimal Cantitate
         {
@@ -119,7 +131,7 @@ namespace Retete.Models
             {
                 OnCantitateChanging(value);
                 ReportPropertyChanging("Cantitate");
-                _Cantitate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Cantitate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Cantitate");
                 OnCantitateChanged();
             }
@@ -138,16 +150,16 @@ namespace Retete.Models
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_Stoc_Produse", "Produs")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_Stoc_Produse", "Produs")]
         public Produs Produs
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_Stoc_Produse", "Produs").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_Stoc_Produse", "Produs").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_Stoc_Produse", "Produs").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_Stoc_Produse", "Produs").Value = value;
             }
         }
 
@@ -156,17 +168,17 @@ namespace Retete.Models
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.BrowsableAttribute(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<Produs> ProdusReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Produs> ProdusReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_Stoc_Produse", "Produs");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_Stoc_Produse", "Produs");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Produs>("ReteteModel.FK_Stoc_Produse", "Produs", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Produs>("ReteteModel.FK_Stoc_Produse", "Produs", value);
                 }
             }
         }

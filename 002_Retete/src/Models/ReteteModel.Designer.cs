@@ -9,8 +9,8 @@ namespace Retete.Models
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true), global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="RetetaProdus")]
-    public partial class RetetaProdus : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="RetetaProdus")]
+    public partial class RetetaProdus : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -37,7 +37,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -51,7 +51,7 @@ namespace Retete.Models
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -64,7 +64,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 IDReteta
         {
@@ -76,7 +76,7 @@ namespace Retete.Models
             {
                 OnIDRetetaChanging(value);
                 ReportPropertyChanging("IDReteta");
-                _IDReteta = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _IDReteta = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IDReteta");
                 OnIDRetetaChanged();
             }
@@ -88,7 +88,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Decimal Cantitate
         {
@@ -100,7 +100,7 @@ namespace Retete.Models
             {
                 OnCantitateChanging(value);
                 ReportPropertyChanging("Cantitate");
-                _Cantitate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Cantitate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Cantitate");
                 OnCantitateChanged();
             }
@@ -112,7 +112,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 IDProdus
         {
@@ -124,7 +124,7 @@ namespace Retete.Models
             {
                 OnIDProdusChanging(value);
                 ReportPropertyChanging("IDProdus");
-                _IDProdus = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _IDProdus = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IDProdus");
                 OnIDProdusChanged();
             }
@@ -144,16 +144,16 @@ namespace Retete.Models
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_ReteteProduse_Retete", "Reteta")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_ReteteProduse_Retete", "Reteta")]
         public Reteta Reteta
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Reteta>("ReteteModel.FK_ReteteProduse_Retete", "Reteta").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Reteta>("ReteteModel.FK_ReteteProduse_Retete", "Reteta").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Reteta>("ReteteModel.FK_ReteteProduse_Retete", "Reteta").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Reteta>("ReteteModel.FK_ReteteProduse_Retete", "Reteta").Value = value;
             }
         }
         /// <summary>
@@ -161,17 +161,17 @@ namespace Retete.Models
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<Reteta> RetetaReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Reteta> RetetaReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Reteta>("ReteteModel.FK_ReteteProduse_Retete", "Reteta");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Reteta>("ReteteModel.FK_ReteteProduse_Retete", "Reteta");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Reteta>("ReteteModel.FK_ReteteProduse_Retete", "Reteta", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Reteta>("ReteteModel.FK_ReteteProduse_Retete", "Reteta", value);
                 }
             }
         }
@@ -182,16 +182,16 @@ namespace Retete.Models
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_ReteteProduse_Produse", "Produs")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_ReteteProduse_Produse", "Produs")]
         public Produs Produs
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_ReteteProduse_Produse", "Produs").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_ReteteProduse_Produse", "Produs").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_ReteteProduse_Produse", "Produs").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_ReteteProduse_Produse", "Produs").Value = value;
             }
         }
         /// <summary>
@@ -199,17 +199,17 @@ namespace Retete.Models
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<Produs> ProdusReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Produs> ProdusReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_ReteteProduse_Produse", "Produs");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Produs>("ReteteModel.FK_ReteteProduse_Produse", "Produs");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Produs>("ReteteModel.FK_ReteteProduse_Produse", "Produs", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Produs>("ReteteModel.FK_ReteteProduse_Produse", "Produs", value);
                 }
             }
         }
@@ -226,8 +226,8 @@ namespace Retete.Models
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true), global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="Vanzare")]
-    public partial class Vanzare : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="Vanzare")]
+    public partial class Vanzare : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -249,7 +249,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -263,7 +263,7 @@ namespace Retete.Models
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -276,7 +276,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ClientNume
         {
@@ -288,7 +288,7 @@ namespace Retete.Models
             {
                 OnClientNumeChanging(value);
                 ReportPropertyChanging("ClientNume");
-                _ClientNume = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ClientNume = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ClientNume");
                 OnClientNumeChanged();
             }
@@ -300,7 +300,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ClientCodFiscal
         {
@@ -312,7 +312,7 @@ namespace Retete.Models
             {
                 OnClientCodFiscalChanging(value);
                 ReportPropertyChanging("ClientCodFiscal");
-                _ClientCodFiscal = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ClientCodFiscal = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ClientCodFiscal");
                 OnClientCodFiscalChanged();
             }
@@ -324,7 +324,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ClientCodRegistruComert
         {
@@ -336,7 +336,7 @@ namespace Retete.Models
             {
                 OnClientCodRegistruComertChanging(value);
                 ReportPropertyChanging("ClientCodRegistruComert");
-                _ClientCodRegistruComert = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ClientCodRegistruComert = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ClientCodRegistruComert");
                 OnClientCodRegistruComertChanged();
             }
@@ -348,7 +348,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ClientAdresa
         {
@@ -360,7 +360,7 @@ namespace Retete.Models
             {
                 OnClientAdresaChanging(value);
                 ReportPropertyChanging("ClientAdresa");
-                _ClientAdresa = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ClientAdresa = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ClientAdresa");
                 OnClientAdresaChanged();
             }
@@ -372,7 +372,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ClientJudet
         {
@@ -384,7 +384,7 @@ namespace Retete.Models
             {
                 OnClientJudetChanging(value);
                 ReportPropertyChanging("ClientJudet");
-                _ClientJudet = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ClientJudet = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ClientJudet");
                 OnClientJudetChanged();
             }
@@ -396,7 +396,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ClientCont
         {
@@ -408,7 +408,7 @@ namespace Retete.Models
             {
                 OnClientContChanging(value);
                 ReportPropertyChanging("ClientCont");
-                _ClientCont = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ClientCont = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ClientCont");
                 OnClientContChanged();
             }
@@ -420,7 +420,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ClientBanca
         {
@@ -432,7 +432,7 @@ namespace Retete.Models
             {
                 OnClientBancaChanging(value);
                 ReportPropertyChanging("ClientBanca");
-                _ClientBanca = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ClientBanca = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ClientBanca");
                 OnClientBancaChanged();
             }
@@ -444,7 +444,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> Data
         {
@@ -456,7 +456,7 @@ namespace Retete.Models
             {
                 OnDataChanging(value);
                 ReportPropertyChanging("Data");
-                _Data = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Data = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Data");
                 OnDataChanged();
             }
@@ -468,7 +468,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Tip
         {
@@ -480,7 +480,7 @@ namespace Retete.Models
             {
                 OnTipChanging(value);
                 ReportPropertyChanging("Tip");
-                _Tip = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Tip = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Tip");
                 OnTipChanged();
             }
@@ -492,7 +492,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.Int32> FacturaNumar
         {
@@ -504,7 +504,7 @@ namespace Retete.Models
             {
                 OnFacturaNumarChanging(value);
                 ReportPropertyChanging("FacturaNumar");
-                _FacturaNumar = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _FacturaNumar = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("FacturaNumar");
                 OnFacturaNumarChanged();
             }
@@ -516,7 +516,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String FacturaSerie
         {
@@ -528,7 +528,7 @@ namespace Retete.Models
             {
                 OnFacturaSerieChanging(value);
                 ReportPropertyChanging("FacturaSerie");
-                _FacturaSerie = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _FacturaSerie = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("FacturaSerie");
                 OnFacturaSerieChanged();
             }
@@ -548,18 +548,18 @@ namespace Retete.Models
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_VanzariElemente_Vanzari", "VanzariElemente")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<ElementVanzare> ElementeVanzare
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_VanzariElemente_Vanzari", "VanzariElemente")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<ElementVanzare> ElementeVanzare
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<ElementVanzare>("ReteteModel.FK_VanzariElemente_Vanzari", "VanzariElemente");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<ElementVanzare>("ReteteModel.FK_VanzariElemente_Vanzari", "VanzariElemente");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<ElementVanzare>("ReteteModel.FK_VanzariElemente_Vanzari", "VanzariElemente", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<ElementVanzare>("ReteteModel.FK_VanzariElemente_Vanzari", "VanzariElemente", value);
                 }
             }
         }
@@ -570,18 +570,18 @@ namespace Retete.Models
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_VanzariBonuri_Vanzari", "VanzariBonuri")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<VanzareBon> Bonuri
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_VanzariBonuri_Vanzari", "VanzariBonuri")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<VanzareBon> Bonuri
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<VanzareBon>("ReteteModel.FK_VanzariBonuri_Vanzari", "VanzariBonuri");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<VanzareBon>("ReteteModel.FK_VanzariBonuri_Vanzari", "VanzariBonuri");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<VanzareBon>("ReteteModel.FK_VanzariBonuri_Vanzari", "VanzariBonuri", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<VanzareBon>("ReteteModel.FK_VanzariBonuri_Vanzari", "VanzariBonuri", value);
                 }
             }
         }
@@ -594,8 +594,8 @@ namespace Retete.Models
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true), global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="VanzareBon")]
-    public partial class VanzareBon : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ReteteModel", Name="VanzareBon")]
+    public partial class VanzareBon : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -623,7 +623,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -637,7 +637,7 @@ namespace Retete.Models
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -650,7 +650,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 IDVanzare
         {
@@ -662,7 +662,7 @@ namespace Retete.Models
             {
                 OnIDVanzareChanging(value);
                 ReportPropertyChanging("IDVanzare");
-                _IDVanzare = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _IDVanzare = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IDVanzare");
                 OnIDVanzareChanged();
             }
@@ -674,7 +674,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Decimal ValoareBon
         {
@@ -686,7 +686,7 @@ namespace Retete.Models
             {
                 OnValoareBonChanging(value);
                 ReportPropertyChanging("ValoareBon");
-                _ValoareBon = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ValoareBon = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ValoareBon");
                 OnValoareBonChanged();
             }
@@ -698,7 +698,7 @@ namespace Retete.Models
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 NumarBonuri
         {
@@ -710,7 +710,7 @@ namespace Retete.Models
             {
                 OnNumarBonuriChanging(value);
                 ReportPropertyChanging("NumarBonuri");
-                _NumarBonuri = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _NumarBonuri = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("NumarBonuri");
                 OnNumarBonuriChanged();
             }
@@ -730,16 +730,16 @@ namespace Retete.Models
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_VanzariBonuri_Vanzari", "Vanzare")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ReteteModel", "FK_VanzariBonuri_Vanzari", "Vanzare")]
         public Vanzare Vanzare
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Vanzare>("ReteteModel.FK_VanzariBonuri_Vanzari", "Vanzare").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Vanzare>("ReteteModel.FK_VanzariBonuri_Vanzari", "Vanzare").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Vanzare>("ReteteModel.FK_VanzariBonuri_Vanzari", "Vanzare").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Vanzare>("ReteteModel.FK_VanzariBonuri_Vanzari", "Vanzare").Value = value;
             }
         }
         /// <summary>
@@ -747,17 +747,17 @@ namespace Retete.Models
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<Vanzare> VanzareReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Vanzare> VanzareReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Vanzare>("ReteteModel.FK_VanzariBonuri_Vanzari", "Vanzare");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Vanzare>("ReteteModel.FK_VanzariBonuri_Vanzari", "Vanzare");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Vanzare>("ReteteModel.FK_VanzariBonuri_Vanzari", "Vanzare", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Vanzare>("ReteteModel.FK_VanzariBonuri_Vanzari", "Vanzare", value);
                 }
             }
         }
