@@ -137,7 +137,7 @@ namespace Retete.Controllers
                     return View(result);
                 }
                 else
-                    return RedirectToAction("Index", new { FiltruCategorie = result.FiltruCategorie, FiltruNume = result.FiltruNume });
+                    return RedirectToAction("Index", new { categorie = result.FiltruCategorie, nume = result.FiltruNume });
         }
 
         //
