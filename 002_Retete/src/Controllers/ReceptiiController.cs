@@ -209,6 +209,10 @@ namespace Retete.Controllers
 
                 result.IDProdusSters = -1;
 
+                result.TotalValoare = Math.Round((from element in result.Produse select element.Valoare).Sum(), 2);
+                result.TotalValoareCuTVA = Math.Round((from element in result.Produse select element.ValoareCuTVA).Sum(), 2);
+                result.TotalValoareTVA = Math.Round((from element in result.Produse select element.ValoareTVA).Sum(), 2);
+
                 ModelState.Clear();
 
                 return View(result);
@@ -374,6 +378,10 @@ namespace Retete.Controllers
                 result.Produse.Remove(produs);
 
                 result.IDProdusSters = -1;
+
+                result.TotalValoare = Math.Round((from element in result.Produse select element.Valoare).Sum(), 2);
+                result.TotalValoareCuTVA = Math.Round((from element in result.Produse select element.ValoareCuTVA).Sum(), 2);
+                result.TotalValoareTVA = Math.Round((from element in result.Produse select element.ValoareTVA).Sum(), 2);
 
                 ModelState.Clear();
 
