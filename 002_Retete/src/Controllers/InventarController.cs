@@ -206,7 +206,7 @@ namespace Retete.Controllers
 							Data = DateTime.Today,
 						});
 					}
-					else if (ultimulStoc != null && ultimulStoc.Data == DateTime.Today)
+					else if (ultimulStoc != null && ultimulStoc.Data == DateTime.Today && entities.Stoc.Any(filtru => filtru.IDProdus == element.ID && filtru.Data == DateTime.Today))
 					{
 						var stoc = entities.Stoc.First(filtru => filtru.IDProdus == element.ID && filtru.Data == DateTime.Today);
 						if (element.CantitateTeoretica > element.Cantitate)
