@@ -112,7 +112,7 @@ namespace Retete.Controllers
                     result.Retete = new List<MeniuReteta>();
 
                 Reteta reteta = entities.Retete.FirstOrDefault(element => element.ID == result.RetetaNouaID);
-                result.Retete.Add(new MeniuReteta { IDReteta = result.RetetaNouaID, Reteta = reteta, Portii = result.RetetaNouaPortii });
+                result.Retete.Add(new MeniuReteta { ID = result.Retete.Count == 0 ? 1 : result.Retete.Max(element => element.ID) + 1, IDReteta = result.RetetaNouaID, Reteta = reteta, Portii = result.RetetaNouaPortii });
                 result.RetetaNouaID = 0;
                 result.RetetaNouaNume = string.Empty;
                 result.RetetaNouaPortii = 0;
@@ -186,7 +186,7 @@ namespace Retete.Controllers
                         result.Retete = new List<MeniuReteta>();
 
                     Reteta reteta = entities.Retete.FirstOrDefault(element => element.ID == result.RetetaNouaID);
-                    result.Retete.Add(new MeniuReteta { IDReteta = result.RetetaNouaID, Reteta = reteta, Portii = result.RetetaNouaPortii });
+                    result.Retete.Add(new MeniuReteta { ID = result.Retete.Count == 0 ? 1 : result.Retete.Max(element => element.ID) + 1, IDReteta = result.RetetaNouaID, Reteta = reteta, Portii = result.RetetaNouaPortii });
                     result.RetetaNouaID = 0;
                     result.RetetaNouaNume = string.Empty;
                     result.RetetaNouaPortii = 0;
