@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Net;
 using System.Text.RegularExpressions;
 using Retete.Models;
 using Xunit;
@@ -18,15 +16,6 @@ namespace Retete.Tests
             var gasit = Regex.Match(pagina, "<td>" + cod + @"</td>(?:\s*<td>[^<]*</td>){" + (n - 1) + @"}\s*<td>([^<]*)</td>");
             Assert.True(gasit.Success, cod + " lipseste din pagina");
             return gasit.Groups[1].Value;
-        }
-
-        // the form's fields as a browser posts them back
-        static string[] Campuri(string pagina)
-        {
-            var campuri = new List<string>();
-            foreach (Match camp in Regex.Matches(pagina, "<input[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\""))
-                campuri.AddRange(new[] { camp.Groups[1].Value, WebUtility.HtmlDecode(camp.Groups[2].Value) });
-            return campuri.ToArray();
         }
 
         static string[] Linie(int i, Produs produs, decimal teoretic, decimal numarat, decimal pretCumparare)
@@ -93,9 +82,7 @@ namespace Retete.Tests
                 "ProdusNouCod", codNou, "ProdusNouNume", numeNou, "ProdusNouCategorie", "Alimente", "ProdusNouUnitate", "kg",
                 "ProdusNouCantitate", "4", "ProdusNouPret", "1", "ProdusNouPretVanzare", "2" }).ToArray());
             Assert.Contains("name=\"Stoc[2].Nume\" type=\"hidden\" value=\"" + numeNou + "\"", pagina);
-            var campuri = Campuri(pagina);
-            campuri[Array.IndexOf(campuri, "ProdusNouNume") + 1] = "";
-            var casate = Ajutor.Post("/Inventar/Edit", campuri);
+            var casate = Ajutor.Trimite("/Inventar/Edit", pagina, "ProdusNouNume", "");
 
             Assert.Contains("Lista produselor casate", casate);
             Assert.Equal("2.00", Celula(casate, lipsa.Cod, 2));

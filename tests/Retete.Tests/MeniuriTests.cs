@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Text.RegularExpressions;
 using Retete.Models;
 using Xunit;
 
@@ -11,27 +8,6 @@ namespace Retete.Tests
     // The menu pages (Meniuri) over HTTP; each form is posted back with the fields the page holds, as a browser does.
     public class MeniuriTests
     {
-        // The page's input fields (name -> value), changed by the pairs given, posted to cale.
-        static string Trimite(string cale, string pagina, params object[] schimbari)
-        {
-            var campuri = new Dictionary<string, string>();
-            foreach (Match input in Regex.Matches(pagina, "<input[^>]*>"))
-            {
-                var nume = Regex.Match(input.Value, "name=\"([^\"]*)\"");
-                var valoare = Regex.Match(input.Value, "value=\"([^\"]*)\"");
-                if (nume.Success)
-                    campuri[WebUtility.HtmlDecode(nume.Groups[1].Value)] = WebUtility.HtmlDecode(valoare.Groups[1].Value);
-            }
-            for (int i = 0; i < schimbari.Length; i += 2)
-                campuri[(string)schimbari[i]] = Convert.ToString(schimbari[i + 1], System.Globalization.CultureInfo.InvariantCulture);
-            return Ajutor.Post(cale, campuri.SelectMany(camp => new[] { camp.Key, camp.Value }).ToArray());
-        }
-
-        static string Valoare(string pagina, string nume)
-        {
-            return Regex.Match(pagina, "name=\"" + Regex.Escape(nume) + "\" value=\"([^\"]*)\"").Groups[1].Value;
-        }
-
         static Meniu MeniuValabil(ReteteEntities ctx, Reteta reteta, DateTime? zi)
         {
             var meniu = Ajutor.Meniu(ctx, reteta, 2);
@@ -52,7 +28,7 @@ namespace Retete.Tests
             Assert.Contains(meniu.Cod, pagina);
             Assert.DoesNotContain(altaZi.Cod, pagina);
 
-            pagina = Trimite("/Meniuri/Index", pagina, "IDMeniuSters", meniu.ID);
+            pagina = Ajutor.Trimite("/Meniuri/Index", pagina, "IDMeniuSters", meniu.ID.ToString());
             Assert.Contains("Lista meniurilor din 10/03/2031", pagina);
             Assert.DoesNotContain(meniu.Cod, pagina);
             Assert.False(new ReteteEntities().Meniuri.Any(element => element.ID == meniu.ID));
@@ -66,7 +42,7 @@ namespace Retete.Tests
             Ajutor.Vanzare(ctx, new DateTime(2031, 3, 10), "Plata numerar", new ElementVanzare { Meniu = meniu, Portii = 1, Pret = 30 });
             ctx.SaveChanges();
 
-            var pagina = Trimite("/Meniuri/Index", "", "IDMeniuSters", meniu.ID, "SelectedDate", "2031-03-10");
+            var pagina = Ajutor.Trimite("/Meniuri/Index", "", "IDMeniuSters", meniu.ID.ToString(), "SelectedDate", "2031-03-10");
             Assert.Contains("Meniul nu poate fi sters", pagina);
             Assert.True(new ReteteEntities().Meniuri.Any(element => element.ID == meniu.ID));
         }
@@ -82,15 +58,15 @@ namespace Retete.Tests
             string cod = "M" + Ajutor.Unic();
 
             var pagina = Ajutor.Get("/Meniuri/Create?SelectedDate=2031-03-12");
-            pagina = Trimite("/Meniuri/Create", pagina, "MeniuNouCod", cod, "MeniuNouNume", "Meniul " + cod, "MeniuNouPret", 12.5m,
-                "RetetaNouaID", supa.ID, "RetetaNouaNume", supa.Nume, "RetetaNouaPortii", 2);
-            pagina = Trimite("/Meniuri/Create", pagina, "RetetaNouaID", friptura.ID, "RetetaNouaNume", friptura.Nume, "RetetaNouaPortii", 1);
-            pagina = Trimite("/Meniuri/Create", pagina, "RetetaNouaID", desert.ID, "RetetaNouaNume", desert.Nume, "RetetaNouaPortii", 3);
+            pagina = Ajutor.Trimite("/Meniuri/Create", pagina, "MeniuNouCod", cod, "MeniuNouNume", "Meniul " + cod, "MeniuNouPret", "12.5",
+                "RetetaNouaID", supa.ID.ToString(), "RetetaNouaNume", supa.Nume, "RetetaNouaPortii", "2");
+            pagina = Ajutor.Trimite("/Meniuri/Create", pagina, "RetetaNouaID", friptura.ID.ToString(), "RetetaNouaNume", friptura.Nume, "RetetaNouaPortii", "1");
+            pagina = Ajutor.Trimite("/Meniuri/Create", pagina, "RetetaNouaID", desert.ID.ToString(), "RetetaNouaNume", desert.Nume, "RetetaNouaPortii", "3");
             // the lines added on the page are told apart by their own IDs: the middle one goes
-            pagina = Trimite("/Meniuri/Create", pagina, "IDRetetaStearsa", Valoare(pagina, "Retete[1].ID"));
+            pagina = Ajutor.Trimite("/Meniuri/Create", pagina, "IDRetetaStearsa", Ajutor.Camp(pagina, "Retete[1].ID"));
             Assert.DoesNotContain(friptura.Nume, pagina);
             Assert.Contains(desert.Nume, pagina);
-            Trimite("/Meniuri/Create", pagina);
+            Ajutor.Trimite("/Meniuri/Create", pagina);
 
             var meniu = new ReteteEntities().Meniuri.Include("Retete").Single(element => element.Cod == cod);
             Assert.Equal("Meniul " + cod, meniu.Denumire);
@@ -106,7 +82,7 @@ namespace Retete.Tests
             var existent = Ajutor.Meniu(ctx, Ajutor.Reteta(ctx, 1), 1);
             ctx.SaveChanges();
 
-            var pagina = Trimite("/Meniuri/Create", Ajutor.Get("/Meniuri/Create"), "MeniuNouCod", existent.Cod, "MeniuNouNume", "Alt meniu");
+            var pagina = Ajutor.Trimite("/Meniuri/Create", Ajutor.Get("/Meniuri/Create"), "MeniuNouCod", existent.Cod, "MeniuNouNume", "Alt meniu");
             Assert.Contains("Mai exista un meniu cu acelasi cod", pagina);
             Assert.Equal(1, new ReteteEntities().Meniuri.Count(element => element.Cod == existent.Cod));
         }
@@ -121,9 +97,9 @@ namespace Retete.Tests
             ctx.SaveChanges();
 
             var pagina = Ajutor.Get("/Meniuri/Edit/" + meniu.ID);
-            pagina = Trimite("/Meniuri/Edit/" + meniu.ID, pagina, "Meniu.Denumire", "Schimbat " + meniu.Cod, "Meniu.Pret", 44.5m,
-                "Meniu.Valabilitate", "2031-03-13", "Retete[0].Portii", 5, "RetetaNouaID", desert.ID, "RetetaNouaNume", desert.Nume, "RetetaNouaPortii", 1);
-            Trimite("/Meniuri/Edit/" + meniu.ID, pagina);
+            pagina = Ajutor.Trimite("/Meniuri/Edit/" + meniu.ID, pagina, "Meniu.Denumire", "Schimbat " + meniu.Cod, "Meniu.Pret", "44.5",
+                "Meniu.Valabilitate", "2031-03-13", "Retete[0].Portii", "5", "RetetaNouaID", desert.ID.ToString(), "RetetaNouaNume", desert.Nume, "RetetaNouaPortii", "1");
+            Ajutor.Trimite("/Meniuri/Edit/" + meniu.ID, pagina);
 
             var salvat = new ReteteEntities().Meniuri.Include("Retete").Single(element => element.ID == meniu.ID);
             Assert.Equal("Schimbat " + meniu.Cod, salvat.Denumire);
@@ -140,7 +116,7 @@ namespace Retete.Tests
             var meniu = MeniuValabil(ctx, supa, new DateTime(2031, 3, 14));
             ctx.SaveChanges();
 
-            Trimite("/Meniuri/Edit/" + meniu.ID, Ajutor.Get("/Meniuri/Edit/" + meniu.ID), "ClonareMeniu", true);
+            Ajutor.Trimite("/Meniuri/Edit/" + meniu.ID, Ajutor.Get("/Meniuri/Edit/" + meniu.ID), "ClonareMeniu", "True");
 
             var citire = new ReteteEntities();
             Assert.Equal(meniu.Cod + " (" + meniu.ID + "!)", citire.Meniuri.Single(element => element.ID == meniu.ID).Cod);
@@ -166,7 +142,7 @@ namespace Retete.Tests
             Assert.Contains(reteta.Nume, pagina);
             Assert.DoesNotContain(saptamanaViitoare.Cod, pagina);
             Assert.DoesNotContain(oricand.Cod, pagina);
-            Assert.Contains("Lista meniurilor de azi", Trimite("/Meniuri/SendMailMeniuri", pagina));
+            Assert.Contains("Lista meniurilor de azi", Ajutor.Trimite("/Meniuri/SendMailMeniuri", pagina));
         }
     }
 }

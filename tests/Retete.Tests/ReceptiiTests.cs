@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Text.RegularExpressions;
 using Retete.Models;
 using Xunit;
 
@@ -11,31 +8,6 @@ namespace Retete.Tests
     // The goods receipts pages, used as a user does: each step posts back the page's own form fields.
     public class ReceptiiTests
     {
-        // Posts the form of the page html with its fields (checked checkboxes only), some of them changed.
-        static string Trimite(string cale, string html, params string[] schimbari)
-        {
-            var campuri = new List<string[]>();
-            foreach (Match input in Regex.Matches(html, "<input\\b[^>]*>"))
-            {
-                var nume = Regex.Match(input.Value, "\\sname=\"([^\"]*)\"");
-                if (!nume.Success || (input.Value.Contains("type=\"checkbox\"") && !input.Value.Contains("checked"))) continue;
-                var valoare = Regex.Match(input.Value, "\\svalue=\"([^\"]*)\"");
-                campuri.Add(new[] { nume.Groups[1].Value, WebUtility.HtmlDecode(valoare.Groups[1].Value) });
-            }
-            for (int i = 0; i < schimbari.Length; i += 2)
-            {
-                var gasite = campuri.Where(camp => camp[0] == schimbari[i]).ToList();
-                if (gasite.Count == 0) campuri.Add(new[] { schimbari[i], schimbari[i + 1] });
-                gasite.ForEach(camp => camp[1] = schimbari[i + 1]);
-            }
-            return Ajutor.Post(cale, campuri.SelectMany(camp => camp).ToArray());
-        }
-
-        static string Camp(string html, string nume)
-        {
-            return WebUtility.HtmlDecode(Regex.Match(html, "<input\\b[^>]*\\sname=\"" + Regex.Escape(nume) + "\"[^>]*\\svalue=\"([^\"]*)\"").Groups[1].Value);
-        }
-
         static string[] LinieNoua(Produs produs, string cantitate, string pret, string pretVanzare)
         {
             return new[] { "ProdusNouNume", produs.Nume, "ProdusNouID", produs.ID.ToString(), "ProdusNouCod", produs.Cod, "ProdusNouCantitate", cantitate, "ProdusNouGramaj", "1", "ProdusNouPret", pret, "ProdusNouPretVanzare", pretVanzare };
@@ -75,20 +47,20 @@ namespace Retete.Tests
             string document = "F-" + Ajutor.Unic(), cod = "Z" + Ajutor.Unic(), nume = "Zahar " + Ajutor.Unic();
 
             var pagina = Ajutor.Get("/Receptii/Create");
-            pagina = Trimite("/Receptii/Create", pagina, new[] { "Receptie.Data", "2031-04-09", "Receptie.Tva", "24", "Receptie.NumarDocumentLivrare", document }.Concat(LinieNoua(faina, "2", "10", "3.1")).Concat(new[] { "ProdusNouGramaj", "5" }).ToArray());
-            pagina = Trimite("/Receptii/Create", pagina, LinieNoua(ulei, "3", "1", "0").Concat(new[] { "ProdusNouTVA", "false" }).ToArray());
-            Assert.Equal("27.8", Camp(pagina, "TotalValoareCuTVA"));
-            pagina = Trimite("/Receptii/Create", pagina, "IDProdusSters", "2");
-            Assert.Equal("24.8", Camp(pagina, "TotalValoareCuTVA"));
+            pagina = Ajutor.Trimite("/Receptii/Create", pagina, new[] { "Receptie.Data", "2031-04-09", "Receptie.Tva", "24", "Receptie.NumarDocumentLivrare", document }.Concat(LinieNoua(faina, "2", "10", "3.1")).Concat(new[] { "ProdusNouGramaj", "5" }).ToArray());
+            pagina = Ajutor.Trimite("/Receptii/Create", pagina, LinieNoua(ulei, "3", "1", "0").Concat(new[] { "ProdusNouTVA", "false" }).ToArray());
+            Assert.Equal("27.8", Ajutor.Camp(pagina, "TotalValoareCuTVA"));
+            pagina = Ajutor.Trimite("/Receptii/Create", pagina, "IDProdusSters", "2");
+            Assert.Equal("24.8", Ajutor.Camp(pagina, "TotalValoareCuTVA"));
 
-            pagina = Trimite("/Receptii/Create", pagina, "ProdusNouNume", nume, "ProdusNouCantitate", "4");
+            pagina = Ajutor.Trimite("/Receptii/Create", pagina, "ProdusNouNume", nume, "ProdusNouCantitate", "4");
             Assert.Contains("Codul trebuie sa fie completat", pagina);
-            pagina = Trimite("/Receptii/Create", pagina);
-            Assert.Equal(nume, Camp(pagina, "ProdusNouInventarNume"));
-            pagina = Trimite("/Receptii/Create", pagina, "FinalizareAdaugareProdusInventar", "True", "ProdusNouInventarCod", cod, "ProdusNouInventarCategorie", "Dulciuri", "ProdusNouInventarUnitateMasura", "kg");
-            Assert.Equal(cod, Camp(pagina, "ProdusNouCod"));
-            pagina = Trimite("/Receptii/Create", pagina, "ProdusNouCantitate", "4", "ProdusNouGramaj", "1", "ProdusNouPret", "5", "ProdusNouPretVanzare", "7");
-            Trimite("/Receptii/Create", pagina);
+            pagina = Ajutor.Trimite("/Receptii/Create", pagina);
+            Assert.Equal(nume, Ajutor.Camp(pagina, "ProdusNouInventarNume"));
+            pagina = Ajutor.Trimite("/Receptii/Create", pagina, "FinalizareAdaugareProdusInventar", "True", "ProdusNouInventarCod", cod, "ProdusNouInventarCategorie", "Dulciuri", "ProdusNouInventarUnitateMasura", "kg");
+            Assert.Equal(cod, Ajutor.Camp(pagina, "ProdusNouCod"));
+            pagina = Ajutor.Trimite("/Receptii/Create", pagina, "ProdusNouCantitate", "4", "ProdusNouGramaj", "1", "ProdusNouPret", "5", "ProdusNouPretVanzare", "7");
+            Ajutor.Trimite("/Receptii/Create", pagina);
 
             var receptie = new ReteteEntities().Receptii.Include("Produse.Produs").Single(element => element.NumarDocumentLivrare == document);
             Assert.Equal(new DateTime(2031, 4, 9), receptie.Data);
@@ -106,10 +78,10 @@ namespace Retete.Tests
             var faina = Ajutor.Produs(ctx, "Alimente", 1);
             ctx.SaveChanges();
 
-            var pagina = Trimite("/Receptii/Create", Ajutor.Get("/Receptii/Create"), LinieNoua(faina, "0", "10", "3"));
+            var pagina = Ajutor.Trimite("/Receptii/Create", Ajutor.Get("/Receptii/Create"), LinieNoua(faina, "0", "10", "3"));
             Assert.Contains("Cantitatea trebuie sa fie mai mare decat zero", pagina);
             Assert.DoesNotContain("Produse[0]", pagina);
-            Assert.Equal(faina.Cod, Camp(pagina, "ProdusNouCod"));
+            Assert.Equal(faina.Cod, Ajutor.Camp(pagina, "ProdusNouCod"));
         }
 
         [Fact]
@@ -125,11 +97,11 @@ namespace Retete.Tests
             string cale = "/Receptii/Edit/" + receptie.ID, furnizor = "Furnizor " + Ajutor.Unic();
 
             var pagina = Ajutor.Get(cale);
-            Assert.Equal("59.9900", Camp(pagina, "TotalValoare"));
-            pagina = Trimite(cale, pagina, "IDProdusSters", receptie.Produse.Single(element => element.IDProdus == ulei.ID).ID.ToString());
-            Assert.Equal("10.00", Camp(pagina, "TotalValoare"));
-            pagina = Trimite(cale, pagina, LinieNoua(ulei, "2", "3", "4"));
-            Trimite(cale, pagina, "Receptie.Numar", "9", "Receptie.FurnizorNume", furnizor, "Receptie.Data", "2031-04-11");
+            Assert.Equal("59.9900", Ajutor.Camp(pagina, "TotalValoare"));
+            pagina = Ajutor.Trimite(cale, pagina, "IDProdusSters", receptie.Produse.Single(element => element.IDProdus == ulei.ID).ID.ToString());
+            Assert.Equal("10.00", Ajutor.Camp(pagina, "TotalValoare"));
+            pagina = Ajutor.Trimite(cale, pagina, LinieNoua(ulei, "2", "3", "4"));
+            Ajutor.Trimite(cale, pagina, "Receptie.Numar", "9", "Receptie.FurnizorNume", furnizor, "Receptie.Data", "2031-04-11");
 
             var citita = new ReteteEntities().Receptii.Include("Produse").Single(element => element.ID == receptie.ID);
             Assert.Equal(9, citita.Numar);
@@ -154,7 +126,7 @@ namespace Retete.Tests
             ctx.SaveChanges();
 
             var cale = "/Receptii/Edit/" + receptie.ID;
-            var tiparire = Trimite(cale, Ajutor.Get(cale), "ExportExcel", "True");
+            var tiparire = Ajutor.Trimite(cale, Ajutor.Get(cale), "ExportExcel", "True");
             Assert.Contains("Receptia 1 din data 12/04/2031", tiparire);
             Assert.Contains(faina.Categorie, tiparire);
             Assert.Contains("0.96</td>", tiparire);

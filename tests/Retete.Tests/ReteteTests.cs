@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
 using System.Text.RegularExpressions;
 using Retete.Models;
 using Xunit;
@@ -11,35 +10,6 @@ namespace Retete.Tests
     // The recipe pages (Retete/Index, Create, Edit) over HTTP; what they post is read back from the page's own form.
     public class ReteteTests
     {
-        // The name/value pairs of the inputs of the page's POST form.
-        static List<string> Formular(string html)
-        {
-            var campuri = new List<string>();
-            foreach (Match input in Regex.Matches(html.Substring(html.IndexOf("method=\"post\"")), "<input[^>]*>"))
-            {
-                var nume = Regex.Match(input.Value, "name=\"([^\"]*)\"");
-                var valoare = Regex.Match(input.Value, "value=\"([^\"]*)\"");
-                campuri.Add(WebUtility.HtmlDecode(nume.Groups[1].Value));
-                campuri.Add(valoare.Success ? WebUtility.HtmlDecode(valoare.Groups[1].Value) : "");
-            }
-            return campuri;
-        }
-
-        // Posts the page's form with some fields changed (or added).
-        static string Trimite(string cale, string html, params string[] schimbari)
-        {
-            var campuri = Formular(html);
-            for (int i = 0; i < schimbari.Length; i += 2)
-            {
-                int pozitie = campuri.IndexOf(schimbari[i]);
-                if (pozitie % 2 == 0)
-                    campuri[pozitie + 1] = schimbari[i + 1];
-                else
-                    campuri.AddRange(new[] { schimbari[i], schimbari[i + 1] });
-            }
-            return Ajutor.Post(cale, campuri.ToArray());
-        }
-
         static string Total(string html, string id)
         {
             return Regex.Match(html, "id=\"" + id + "\">([^<]*)<").Groups[1].Value;
@@ -80,9 +50,8 @@ namespace Retete.Tests
             ctx.SaveChanges();
 
             var lista = Ajutor.Get("/Retete?categorie=" + Uri.EscapeDataString(a.Categorie));
-            var campuri = Formular(lista);
-            int i = Enumerable.Range(0, campuri.Count / 2).First(k => campuri[2 * k].EndsWith("].ID") && campuri[2 * k + 1] == a.ID.ToString());
-            var raspuns = Trimite("/Retete", lista, "SalveazaPreturi", "true", campuri[2 * i].Replace(".ID", ".Pret"), "12.5");
+            string id = Ajutor.Campuri(lista).First(camp => camp[0].EndsWith("].ID") && camp[1] == a.ID.ToString())[0];
+            var raspuns = Ajutor.Trimite("/Retete", lista, "SalveazaPreturi", "true", id.Replace(".ID", ".Pret"), "12.5");
 
             Assert.Contains(b.Nume, raspuns);
             var citit = new ReteteEntities();
@@ -99,13 +68,13 @@ namespace Retete.Tests
             ctx.SaveChanges();
 
             var lista = Ajutor.Get("/Retete?categorie=" + Uri.EscapeDataString(reteta.Categorie));
-            Assert.Contains("Reteta este folosita intr-un meniu", Trimite("/Retete", lista, "IDRetetaStearsa", reteta.ID.ToString()));
+            Assert.Contains("Reteta este folosita intr-un meniu", Ajutor.Trimite("/Retete", lista, "IDRetetaStearsa", reteta.ID.ToString()));
             Assert.True(new ReteteEntities().Retete.Any(element => element.ID == reteta.ID));
 
             ctx.DeleteObject(meniu.Retete.First());
             ctx.DeleteObject(meniu);
             ctx.SaveChanges();
-            Assert.DoesNotContain(reteta.Nume, Trimite("/Retete", lista, "IDRetetaStearsa", reteta.ID.ToString()));
+            Assert.DoesNotContain(reteta.Nume, Ajutor.Trimite("/Retete", lista, "IDRetetaStearsa", reteta.ID.ToString()));
             Assert.False(new ReteteEntities().Retete.Any(element => element.ID == reteta.ID));
         }
 
@@ -120,13 +89,13 @@ namespace Retete.Tests
 
             var pagina = Ajutor.Get("/Retete/Create");
             foreach (var produs in new[] { faina, zahar, ulei })
-                pagina = Trimite("/Retete/Create", pagina, "ProdusNouNume", produs.Nume, "ProdusNouID", produs.ID.ToString(), "ProdusNouCantitate", "1.5");
+                pagina = Ajutor.Trimite("/Retete/Create", pagina, "ProdusNouNume", produs.Nume, "ProdusNouID", produs.ID.ToString(), "ProdusNouCantitate", "1.5");
             Assert.Contains(ulei.Nume, pagina);
-            pagina = Trimite("/Retete/Create", pagina, "IDProdusSters", "2");
+            pagina = Ajutor.Trimite("/Retete/Create", pagina, "IDProdusSters", "2");
             Assert.DoesNotContain(zahar.Nume, pagina);
 
             string cod = "R" + Ajutor.Unic(), nume = "Reteta " + Ajutor.Unic();
-            var lista = Trimite("/Retete/Create", pagina, "RetetaNouaCod", cod, "RetetaNouaNume", nume, "RetetaNouaCategorie", "Feluri", "RetetaNouaCantitate", "250 g", "RetetaNouaPret", "15", "RetetaNouaMultiplicator", "4");
+            var lista = Ajutor.Trimite("/Retete/Create", pagina, "RetetaNouaCod", cod, "RetetaNouaNume", nume, "RetetaNouaCategorie", "Feluri", "RetetaNouaCantitate", "250 g", "RetetaNouaPret", "15", "RetetaNouaMultiplicator", "4");
 
             Assert.Contains(nume, lista);
             var reteta = new ReteteEntities().Retete.Single(element => element.Cod == cod);
@@ -142,7 +111,7 @@ namespace Retete.Tests
             ctx.SaveChanges();
 
             string nume = "Reteta " + Ajutor.Unic();
-            var pagina = Trimite("/Retete/Create", Ajutor.Get("/Retete/Create"), "RetetaNouaCod", existenta.Cod, "RetetaNouaNume", nume, "RetetaNouaCategorie", "Feluri", "RetetaNouaCantitate", "1");
+            var pagina = Ajutor.Trimite("/Retete/Create", Ajutor.Get("/Retete/Create"), "RetetaNouaCod", existenta.Cod, "RetetaNouaNume", nume, "RetetaNouaCategorie", "Feluri", "RetetaNouaCantitate", "1");
 
             Assert.Contains("Mai exista o reteta cu acelasi cod", pagina);
             Assert.False(new ReteteEntities().Retete.Any(element => element.Nume == nume));
@@ -151,7 +120,7 @@ namespace Retete.Tests
         [Fact]
         public void ProdusNou_NealesDinLista_EsteRefuzat()
         {
-            var pagina = Trimite("/Retete/Create", Ajutor.Get("/Retete/Create"), "ProdusNouNume", "faina", "ProdusNouCantitate", "1");
+            var pagina = Ajutor.Trimite("/Retete/Create", Ajutor.Get("/Retete/Create"), "ProdusNouNume", "faina", "ProdusNouCantitate", "1");
 
             Assert.Contains("Codul nu este completat", pagina);
             Assert.Contains("value=\"faina\"", pagina);
@@ -177,7 +146,7 @@ namespace Retete.Tests
             Assert.Equal("3.05", Total(pagina, "TotalCostCuAdaosTVA"));
 
             // 0.7 x 2 + 0.5 = 1.9
-            pagina = Trimite("/Retete/Edit/" + reteta.ID, pagina, "RecalculareTotal", "true", "AdaosComercial", "2", "PretAmbalaj", "0.5");
+            pagina = Ajutor.Trimite("/Retete/Edit/" + reteta.ID, pagina, "RecalculareTotal", "true", "AdaosComercial", "2", "PretAmbalaj", "0.5");
             Assert.Equal("0.70", Total(pagina, "TotalCostCumpararePortie"));
             Assert.Equal("1.90", Total(pagina, "TotalCostCuAdaos"));
         }
@@ -192,9 +161,9 @@ namespace Retete.Tests
             ctx.SaveChanges();
 
             var cale = "/Retete/Edit/" + reteta.ID;
-            var pagina = Trimite(cale, Ajutor.Get(cale), "ProdusNouNume", ulei.Nume, "ProdusNouID", ulei.ID.ToString(), "ProdusNouCantitate", "0.5");
+            var pagina = Ajutor.Trimite(cale, Ajutor.Get(cale), "ProdusNouNume", ulei.Nume, "ProdusNouID", ulei.ID.ToString(), "ProdusNouCantitate", "0.5");
             string nume = "Reteta " + Ajutor.Unic();
-            Trimite(cale, pagina, "Reteta.Nume", nume, "Reteta.Pret", "31", "Produse[0].Cantitate", "5");
+            Ajutor.Trimite(cale, pagina, "Reteta.Nume", nume, "Reteta.Pret", "31", "Produse[0].Cantitate", "5");
 
             var citita = new ReteteEntities().Retete.Single(element => element.ID == reteta.ID);
             Assert.Equal(nume, citita.Nume);
@@ -211,7 +180,7 @@ namespace Retete.Tests
             ctx.SaveChanges();
 
             var cale = "/Retete/Edit/" + reteta.ID;
-            Trimite(cale, Ajutor.Get(cale), "ClonareReteta", "true");
+            Ajutor.Trimite(cale, Ajutor.Get(cale), "ClonareReteta", "true");
 
             var clona = new ReteteEntities().Retete.Single(element => element.Cod == reteta.Cod + " (" + reteta.ID + "!)");
             Assert.Equal(reteta.Nume + " (" + reteta.ID + "!)", clona.Nume);
@@ -228,7 +197,7 @@ namespace Retete.Tests
             ctx.SaveChanges();
 
             var cale = "/Retete/Edit/" + reteta.ID;
-            var tiparire = Trimite(cale, Ajutor.Get(cale), "TiparireReteta", "true");
+            var tiparire = Ajutor.Trimite(cale, Ajutor.Get(cale), "TiparireReteta", "true");
 
             Assert.Contains("window.print()", tiparire);
             Assert.Contains(reteta.Nume, tiparire);

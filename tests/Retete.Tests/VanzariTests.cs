@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -14,30 +13,6 @@ namespace Retete.Tests
     public class VanzariTests
     {
         const string Creare = "/Vanzari/Create", S = "S,1,______,_,__;", T = "T,1,______,_,__;";
-
-        // what a browser posts from the page's form: the first value of each name, checked boxes, chosen options
-        static Dictionary<string, string> Campuri(string html)
-        {
-            var campuri = new Dictionary<string, string>();
-            foreach (Match camp in Regex.Matches(html, "<input[^>]* name=\"([^\"]*)\"[^>]*>"))
-                if (!campuri.ContainsKey(camp.Groups[1].Value) && !(camp.Value.Contains("checkbox") && !camp.Value.Contains("checked")))
-                    campuri[camp.Groups[1].Value] = WebUtility.HtmlDecode(Regex.Match(camp.Value, " value=\"([^\"]*)\"").Groups[1].Value);
-            foreach (Match lista in Regex.Matches(html, "<select[^>]* name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
-            {
-                var optiune = Regex.Match(lista.Groups[2].Value, "<option selected[^>]*>([^<]*)<");
-                campuri[lista.Groups[1].Value] = WebUtility.HtmlDecode((optiune.Success ? optiune : Regex.Match(lista.Groups[2].Value, "<option>([^<]*)<")).Groups[1].Value);
-            }
-            return campuri;
-        }
-
-        // posts the page's form (or the form at cale) back with some fields changed, as a button does
-        static string Trimite(string pagina, string cale, params string[] schimbari)
-        {
-            var campuri = Campuri(pagina ?? Ajutor.Get(cale));
-            for (int i = 0; i < schimbari.Length; i += 2)
-                campuri[schimbari[i]] = schimbari[i + 1];
-            return Ajutor.Post(cale, campuri.SelectMany(camp => new[] { camp.Key, camp.Value }).ToArray());
-        }
 
         // the text of the cells of the table row that holds the given text
         static string[] Rand(string html, string text)
@@ -90,7 +65,7 @@ namespace Retete.Tests
             Assert.Equal(17m, Suma(pagina, "Valoare") - Suma(inainte, "Valoare"));
             Assert.Equal(10m, Suma(pagina, "Valoare casa") - Suma(inainte, "Valoare casa"));
 
-            Trimite(pagina, "/Vanzari", "IDElementSters", numerar.ID.ToString());
+            Ajutor.Trimite("/Vanzari", pagina, "IDElementSters", numerar.ID.ToString());
             var citit = new ReteteEntities();
             Assert.Equal(new[] { personal.ID }, citit.Vanzari.Where(v => v.ID == numerar.ID || v.ID == personal.ID).Select(v => v.ID));
             Assert.False(citit.ElementeVanzari.Any(e => e.IDVanzare == numerar.ID) || citit.VanzariBonuri.Any(b => b.IDVanzare == numerar.ID));
@@ -106,17 +81,17 @@ namespace Retete.Tests
             ctx.SaveChanges();
 
             string client = "Client " + Ajutor.Unic();
-            string pagina = Trimite(null, Creare, "ClientNume", client, "InregistreazaVanzare", "true");
+            string pagina = Ajutor.Trimite(Creare, Ajutor.Get(Creare), "ClientNume", client, "InregistreazaVanzare", "true");
             Assert.Contains("Nu ati vandut nici un produs", pagina);
-            pagina = Trimite(pagina, Creare, "IDMeniuVandut", meniu.ID.ToString(), "PortiiVandute", "2");
-            pagina = Trimite(pagina, Creare, "IDRetetaVanduta", reteta.ID.ToString(), "PortiiVandute", "1.5");
-            pagina = Trimite(pagina, Creare, "IDProdusVandut", produs.ID.ToString(), "PortiiVandute", "3");
-            pagina = Trimite(pagina, Creare, "IDElementSters", Campuri(pagina)["ElementeVanzare[1].ID"]);
-            pagina = Trimite(pagina, Creare, "ValoareBonNou", "10", "NumarBonuriNoi", "2");
+            pagina = Ajutor.Trimite(Creare, pagina, "IDMeniuVandut", meniu.ID.ToString(), "PortiiVandute", "2");
+            pagina = Ajutor.Trimite(Creare, pagina, "IDRetetaVanduta", reteta.ID.ToString(), "PortiiVandute", "1.5");
+            pagina = Ajutor.Trimite(Creare, pagina, "IDProdusVandut", produs.ID.ToString(), "PortiiVandute", "3");
+            pagina = Ajutor.Trimite(Creare, pagina, "IDElementSters", Ajutor.Camp(pagina, "ElementeVanzare[1].ID"));
+            pagina = Ajutor.Trimite(Creare, pagina, "ValoareBonNou", "10", "NumarBonuriNoi", "2");
             Assert.Equal(72m, Suma(pagina, "Valoare"));
             Assert.Equal(52m, Suma(pagina, "Rest de plata"));
 
-            Trimite(pagina, Creare, "Data", "2031-03-11", "TipVanzare", "Plata numerar", "InregistreazaVanzare", "true");
+            Ajutor.Trimite(Creare, pagina, "Data", "2031-03-11", "TipVanzare", "Plata numerar", "InregistreazaVanzare", "true");
 
             // one sale: the empty one was refused
             var vanzare = new ReteteEntities().Vanzari.Single(v => v.ClientNume == client);
@@ -137,8 +112,8 @@ namespace Retete.Tests
             ctx.SaveChanges();
             string client = "Client " + Ajutor.Unic();
 
-            string pagina = Trimite(null, Creare, "IDRetetaVanduta", reteta.ID.ToString(), "PortiiVandute", "2");
-            string factura = Trimite(pagina, Creare, "TipVanzare", "Plata prin virament", "ClientNume", client, "FacturaSerie", "AB", "FacturaNumar", "42", "TiparesteFactura", "true", "InregistreazaVanzare", "true");
+            string pagina = Ajutor.Trimite(Creare, Ajutor.Get(Creare), "IDRetetaVanduta", reteta.ID.ToString(), "PortiiVandute", "2");
+            string factura = Ajutor.Trimite(Creare, pagina, "TipVanzare", "Plata prin virament", "ClientNume", client, "FacturaSerie", "AB", "FacturaNumar", "42", "TiparesteFactura", "true", "InregistreazaVanzare", "true");
 
             Assert.Contains("Nr facturii: AB 000042", factura);
             Assert.Contains("Cumparator: " + client, factura);
@@ -179,12 +154,13 @@ namespace Retete.Tests
             Ajutor.Vanzare(ctx, zi.AddDays(1), "Plata numerar", new ElementVanzare { Reteta = reteta, Portii = 8, Pret = 20 });
             ctx.SaveChanges();
 
-            string pagina = Trimite(null, "/Vanzari/BonConsum", "Data", "2031-03-13", "Categorie", categorie);
+            string cale = "/Vanzari/BonConsum";
+            string pagina = Ajutor.Trimite(cale, Ajutor.Get(cale), "Data", "2031-03-13", "Categorie", categorie);
             var rand = new[] { faina.Cod, faina.Nume, "kg", "1.00", "2.00", "2.00" }; // 2 portii x 2/4
             Assert.Equal(rand, Rand(pagina, faina.Cod));
             Assert.DoesNotContain(ulei.Cod, pagina);
 
-            string tiparit = Trimite(pagina, "/Vanzari/BonConsum", "ExportExcel", "true");
+            string tiparit = Ajutor.Trimite(cale, pagina, "ExportExcel", "true");
             Assert.Contains("Bonul de consum nr. ........... din data de 13/03/2031", tiparit);
             Assert.Equal(rand, Rand(tiparit, faina.Cod));
         }
@@ -201,10 +177,11 @@ namespace Retete.Tests
             Ajutor.Vanzare(ctx, zi, "Masa personal", new ElementVanzare { Reteta = reteta, Portii = 5, Pret = 20 });
             ctx.SaveChanges();
 
-            string pagina = Trimite(null, "/Vanzari/RaportProductie", "Data", "2031-03-14", "Categorie", faina.Categorie);
+            string cale = "/Vanzari/RaportProductie";
+            string pagina = Ajutor.Trimite(cale, Ajutor.Get(cale), "Data", "2031-03-14", "Categorie", faina.Categorie);
             Assert.Equal(new[] { reteta.Cod, reteta.Nume, "buc", "3.00", "23.00", "69.00" }, Rand(pagina, reteta.Cod));
 
-            string tiparit = Trimite(pagina, "/Vanzari/RaportProductie", "ExportExcel", "true");
+            string tiparit = Ajutor.Trimite(cale, pagina, "ExportExcel", "true");
             // materia prima: 8 portii x 2/4, din toate vanzarile zilei; s-au obtinut: numai cele platite
             Assert.Equal(new[] { "1", faina.Nume, "kg", "4.00", "2.00", "8.00" }, Rand(tiparit, faina.Nume));
             Assert.Equal(new[] { reteta.Nume, "buc", "3.00", "23.00", "69.00" }, Rand(tiparit, reteta.Nume).Skip(1));
@@ -223,11 +200,12 @@ namespace Retete.Tests
             Ajutor.Vanzare(ctx, zi, "Masa personal", new ElementVanzare { Produs = produs, Portii = 2, Pret = 4 });
             ctx.SaveChanges();
 
-            string pagina = Trimite(null, "/Vanzari/BalantaStocuri", "Data", "2031-03-15");
+            string cale = "/Vanzari/BalantaStocuri";
+            string pagina = Ajutor.Trimite(cale, Ajutor.Get(cale), "Data", "2031-03-15");
             Assert.Equal(new[] { produs.Cod, produs.Nume, "Alimente", "10.00", "5.00", "2.00", "13.00" }, Rand(pagina, produs.Cod));
             Assert.DoesNotContain(nemiscat.Cod, pagina);
 
-            string tiparit = Trimite(pagina, "/Vanzari/BalantaStocuri", "ExportExcel", "true");
+            string tiparit = Ajutor.Trimite(cale, pagina, "ExportExcel", "true");
             Assert.Equal(new[] { 10m, 5m, 2m, 13m }, Rand(tiparit, produs.Cod).Skip(2).Select(c => decimal.Parse(c, CultureInfo.InvariantCulture)));
         }
 
@@ -243,11 +221,12 @@ namespace Retete.Tests
             Ajutor.Vanzare(ctx, zi, "Plata numerar", new ElementVanzare { Produs = bautura, Portii = 4, Pret = 6 }, new ElementVanzare { Produs = aliment, Portii = 1, Pret = 4 });
             ctx.SaveChanges();
 
-            string pagina = Trimite(null, "/Vanzari/RaportGestiuneBauturi", "Data", "2031-03-16");
+            string cale = "/Vanzari/RaportGestiuneBauturi";
+            string pagina = Ajutor.Trimite(cale, Ajutor.Get(cale), "Data", "2031-03-16");
             Assert.Equal(new[] { bautura.Cod, bautura.Nume, "Bauturi", "0.00", "6.00", "4.00", "2.00" }, Rand(pagina, bautura.Cod));
             Assert.DoesNotContain(aliment.Cod, pagina);
 
-            string tiparit = Trimite(pagina, "/Vanzari/RaportGestiuneBauturi", "ExportExcel", "true");
+            string tiparit = Ajutor.Trimite(cale, pagina, "ExportExcel", "true");
             Assert.Equal(new[] { bautura.Nume, "kg", "4.00", "3.00", "12.00" }, Rand(tiparit, bautura.Nume).Skip(1));
         }
     }
