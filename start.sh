@@ -11,7 +11,7 @@ if ! command -v fastcgi-mono-server4 nginx mariadbd >/dev/null; then
 fi
 # MySql.Data 6.9 cannot read MariaDB 10.11's collations and utf8mb3 without this mode
 printf '[mariadbd]\nold_mode=UTF8_IS_UTF8MB3,NO_NULL_COLLATION_IDS\n' > /etc/mysql/mariadb.conf.d/99-retete.cnf
-service mariadb status >/dev/null || service mariadb start
+service mariadb status >/dev/null || service mariadb start < /dev/null > /dev/null 2>&1
 mysql -e "SET GLOBAL old_mode='UTF8_IS_UTF8MB3,NO_NULL_COLLATION_IDS';
   CREATE DATABASE IF NOT EXISTS retete CHARACTER SET utf8mb4;
   CREATE USER IF NOT EXISTS 'retete'@'127.0.0.1' IDENTIFIED BY 'retete';
@@ -40,7 +40,8 @@ http {
   }
 }
 CONF
-(cd "$WEB" && setsid nohup fastcgi-mono-server4 /applications=/:"$WEB" /socket=tcp:127.0.0.1:9000 < /dev/null > /tmp/retete-fastcgi.log 2>&1 &)
+cd "$WEB"
+setsid nohup fastcgi-mono-server4 /applications=/:"$WEB" /socket=tcp:127.0.0.1:9000 < /dev/null > /tmp/retete-fastcgi.log 2>&1 &
 nginx -c /tmp/retete-nginx.conf < /dev/null > /dev/null 2>&1
 for i in $(seq 1 120); do
   [ "$(curl -s -o /dev/null -w '%{http_code}' http://127.0.0.1:8080/Autocomplete/Tva)" = 200 ] && { echo "Retete: http://127.0.0.1:8080/"; exit 0; }
