@@ -47,7 +47,7 @@ namespace Retete.Controllers
                     Tva = 24.00M,
                     Numar = 1
                 })
-                { CodUltimulProdus = ultimulProdus.Cod });
+                { CodUltimulProdus = ultimulProdus?.Cod });
             }
             else if ((ultimaReceptie.Data.Month == DateTime.Today.Month) && (ultimaReceptie.Data.Year == DateTime.Today.Year))
             {
@@ -58,7 +58,7 @@ namespace Retete.Controllers
                     Numar = ultimaReceptie.Numar + 1
                 })
                 {
-                    CodUltimulProdus = ultimulProdus.Cod
+                    CodUltimulProdus = ultimulProdus?.Cod
                 });
             }
             else
@@ -70,7 +70,7 @@ namespace Retete.Controllers
                     Numar = 1
                 })
                 {
-                    CodUltimulProdus = ultimulProdus.Cod
+                    CodUltimulProdus = ultimulProdus?.Cod
                 });
             }
         }
