@@ -135,6 +135,24 @@ namespace Retete.Tests
         }
 
         [Fact]
+        public void ProdusulDinRetete_FaraInlocuitor_SeStergeCuLiniileLui()
+        {
+            var ctx = new ReteteEntities();
+            var sters = Ajutor.Produs(ctx, "Alimente", 2);
+            var ramas = Ajutor.Produs(ctx, "Alimente", 3);
+            var reteta = Ajutor.Reteta(ctx, 1, sters, 2, ramas, 1);
+            ctx.SaveChanges();
+
+            var pagina = Ajutor.Get("/Inventar/Delete/" + sters.ID);
+            Assert.Contains(reteta.Nume, pagina);
+            Ajutor.Trimite("/Inventar/Delete/" + sters.ID, pagina);
+
+            var citire = new ReteteEntities();
+            Assert.False(citire.Produse.Any(element => element.ID == sters.ID));
+            Assert.Equal(ramas.ID, citire.ReteteProduse.Single(element => element.IDReteta == reteta.ID).IDProdus);
+        }
+
+        [Fact]
         public void ProdusulCuReceptii_FaraInlocuitor_NuSeSterge()
         {
             var ctx = new ReteteEntities();
