@@ -96,12 +96,15 @@ namespace Retete.Tests
             var meniu = MeniuValabil(ctx, supa, null);
             ctx.SaveChanges();
 
+            string cod = "M" + Ajutor.Unic();
+
             var pagina = Ajutor.Get("/Meniuri/Edit/" + meniu.ID);
-            pagina = Ajutor.Trimite("/Meniuri/Edit/" + meniu.ID, pagina, "Meniu.Denumire", "Schimbat " + meniu.Cod, "Meniu.Pret", "44.5",
+            pagina = Ajutor.Trimite("/Meniuri/Edit/" + meniu.ID, pagina, "Meniu.Cod", cod, "Meniu.Denumire", "Schimbat " + meniu.Cod, "Meniu.Pret", "44.5",
                 "Meniu.Valabilitate", "2031-03-13", "Retete[0].Portii", "5", "RetetaNouaID", desert.ID.ToString(), "RetetaNouaNume", desert.Nume, "RetetaNouaPortii", "1");
             Ajutor.Trimite("/Meniuri/Edit/" + meniu.ID, pagina);
 
             var salvat = new ReteteEntities().Meniuri.Include("Retete").Single(element => element.ID == meniu.ID);
+            Assert.Equal(cod, salvat.Cod);
             Assert.Equal("Schimbat " + meniu.Cod, salvat.Denumire);
             Assert.Equal(44.5m, salvat.Pret);
             Assert.Equal(new DateTime(2031, 3, 13), salvat.Valabilitate);

@@ -208,6 +208,7 @@ namespace Retete.Controllers
                 {
                     Meniu meniu = entities.Meniuri.First(element => element.ID == id);
 
+                    meniu.Cod = result.Meniu.Cod;
                     meniu.Denumire = result.Meniu.Denumire;
                     meniu.Pret = result.Meniu.Pret;
                     meniu.Valabilitate = result.Meniu.Valabilitate;
