@@ -19,7 +19,7 @@ mysql -e "SET GLOBAL old_mode='UTF8_IS_UTF8MB3,NO_NULL_COLLATION_IDS';
   GRANT ALL ON retete.* TO 'retete'@'127.0.0.1'; GRANT ALL ON retete.* TO 'retete'@'localhost';"
 mysql -h127.0.0.1 -uretete -pretete retete < "$WEB/Models/ReteteModel.sql"
 dotnet build "$WEB/Retete.csproj" -nologo -v q
-pkill -f "fastcgi-mono-server4.*127.0.0.1:9000" || true
+[ -f /tmp/retete-fastcgi.pid ] && kill "$(cat /tmp/retete-fastcgi.pid)" 2>/dev/null || true
 [ -f /tmp/retete-nginx.pid ] && kill "$(cat /tmp/retete-nginx.pid)" 2>/dev/null || true
 sleep 1
 cat > /tmp/retete-nginx.conf <<CONF
@@ -42,6 +42,7 @@ http {
 CONF
 cd "$WEB"
 setsid nohup fastcgi-mono-server4 /applications=/:"$WEB" /socket=tcp:127.0.0.1:9000 < /dev/null > /tmp/retete-fastcgi.log 2>&1 &
+echo $! > /tmp/retete-fastcgi.pid
 nginx -c /tmp/retete-nginx.conf < /dev/null > /dev/null 2>&1
 for i in $(seq 1 120); do
   [ "$(curl -s -o /dev/null -w '%{http_code}' http://127.0.0.1:8080/Autocomplete/Tva)" = 200 ] && { echo "Retete: http://127.0.0.1:8080/"; exit 0; }
