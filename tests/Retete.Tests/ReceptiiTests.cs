@@ -100,6 +100,8 @@ namespace Retete.Tests
             Assert.Equal("59.9900", Ajutor.Camp(pagina, "TotalValoare"));
             pagina = Ajutor.Trimite(cale, pagina, "IDProdusSters", receptie.Produse.Single(element => element.IDProdus == ulei.ID).ID.ToString());
             Assert.Equal("10.00", Ajutor.Camp(pagina, "TotalValoare"));
+            var refuzat = Ajutor.Trimite(cale, pagina, "FinalizareAdaugareProdusInventar", "True", "ProdusNouInventarCod", faina.Cod, "ProdusNouInventarNume", "Produs " + Ajutor.Unic(), "ProdusNouInventarCategorie", "Alimente", "ProdusNouInventarUnitateMasura", "kg");
+            Assert.Contains("Mai exista un produs cu acest cod", refuzat);
             pagina = Ajutor.Trimite(cale, pagina, LinieNoua(ulei, "2", "3", "4"));
             Ajutor.Trimite(cale, pagina, "Receptie.Numar", "9", "Receptie.FurnizorNume", furnizor, "Receptie.Data", "2031-04-11");
 
@@ -117,20 +119,25 @@ namespace Retete.Tests
         {
             var ctx = new ReteteEntities();
             var faina = Ajutor.Produs(ctx, "Cat " + Ajutor.Unic(), 1);
+            var ulei = Ajutor.Produs(ctx, "Cat " + Ajutor.Unic(), 1);
             Ajutor.Receptie(ctx, new DateTime(2031, 4, 1), faina, 1, 1);
             var receptie = Ajutor.Receptie(ctx, new DateTime(2031, 4, 12), faina, 4, 1);
             receptie.Produse.Single().PretVanzare = 5;
-            receptie.CorectieValoare = 4;
-            receptie.CorectieValoareTva = 0.96m;
-            receptie.CorectieValoareCuTva = 4.96m;
+            receptie.Produse.Add(new ReceptieProdus { Produs = ulei, Cantitate = 1, Gramaj = 1, PretCumparare = 50, PretVanzare = 60, AdmiteTVA = true });
+            receptie.CorectieValoare = 54;
+            receptie.CorectieValoareTva = 12.96m;
+            receptie.CorectieValoareCuTva = 66.96m;
             ctx.SaveChanges();
 
             var cale = "/Receptii/Edit/" + receptie.ID;
             var tiparire = Ajutor.Trimite(cale, Ajutor.Get(cale), "ExportExcel", "True");
             Assert.Contains("Receptia 1 din data 12/04/2031", tiparire);
-            Assert.Contains(faina.Categorie, tiparire);
-            Assert.Contains("0.96</td>", tiparire);
-            Assert.Contains("4.96</td>", tiparire);
+            // each category's table ends with its own totals
+            var categoria = tiparire.Substring(tiparire.IndexOf(faina.Categorie));
+            categoria = categoria.Substring(0, categoria.IndexOf("</table>"));
+            Assert.Contains("0.96</td>", categoria);
+            Assert.Contains("4.96</td>", categoria);
+            Assert.DoesNotContain("66.96</td>", categoria);
             var procesVerbal = tiparire.Substring(tiparire.IndexOf("Proces verbal"));
             Assert.Contains(faina.Cod, procesVerbal);
             Assert.Contains("2.00</td>", procesVerbal);

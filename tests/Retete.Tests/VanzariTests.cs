@@ -122,6 +122,10 @@ namespace Retete.Tests
             Assert.Equal("AB 42", vanzare.FacturaSerie + " " + vanzare.FacturaNumar);
             Assert.Equal(T + "2;40.00;;;;", File.ReadAllLines(FisierBon()).Last());
             Assert.Matches("Virament +40.00\n", BonTiparit(reteta.Nume));
+
+            // without the product lines, one line of quantity 1 whose unit price is its value
+            factura = Ajutor.Trimite(Creare, pagina, "TipVanzare", "Plata prin virament", "ClientNume", client + "-2", "TiparesteProdusele", "false", "TiparesteFactura", "true", "InregistreazaVanzare", "true");
+            Assert.Equal(new[] { "1", "-", "1", "32.26", "32.26", "7.74" }, Rand(factura, "Produse conform bon fiscal").Where((c, i) => i != 1));
         }
 
         [Fact]
@@ -188,20 +192,23 @@ namespace Retete.Tests
         }
 
         [Fact]
-        public void BalantaStocurilor_PeZi_SiTiparita()
+        public void BalantaStocurilor_PeLunaSiPeZi_SiTiparita()
         {
             var zi = new DateTime(2031, 3, 15);
             var ctx = new ReteteEntities();
             var produs = Ajutor.Produs(ctx, "Alimente", 2);
             var nemiscat = Ajutor.Produs(ctx, "Alimente", 2);
+            var primaZi = Ajutor.Produs(ctx, "Alimente", 2);
+            Ajutor.Receptie(ctx, new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1), primaZi, 4, 1);
             Ajutor.Receptie(ctx, zi.AddDays(-2), produs, 10, 1);
             Ajutor.Receptie(ctx, zi.AddDays(-2), nemiscat, 10, 1);
             Ajutor.Receptie(ctx, zi, produs, 5, 1);
             Ajutor.Vanzare(ctx, zi, "Masa personal", new ElementVanzare { Produs = produs, Portii = 2, Pret = 4 });
             ctx.SaveChanges();
 
-            string cale = "/Vanzari/BalantaStocuri";
-            string pagina = Ajutor.Trimite(cale, Ajutor.Get(cale), "Data", "2031-03-15");
+            string cale = "/Vanzari/BalantaStocuri", luna = Ajutor.Get(cale);
+            Assert.Equal(new[] { primaZi.Cod, primaZi.Nume, "Alimente", "0.00", "4.00", "0.00", "4.00" }, Rand(luna, primaZi.Cod));
+            string pagina = Ajutor.Trimite(cale, luna, "Data", "2031-03-15");
             Assert.Equal(new[] { produs.Cod, produs.Nume, "Alimente", "10.00", "5.00", "2.00", "13.00" }, Rand(pagina, produs.Cod));
             Assert.DoesNotContain(nemiscat.Cod, pagina);
 

@@ -337,6 +337,11 @@ namespace Retete.Controllers
                     ModelState.AddModelError("ProdusNouInventarCategorie", "Categoria produsului trebuie completata");
                 }
 
+                if (entities.Produse.Any(element => element.Cod == result.ProdusNouInventarCod))
+                {
+                    ModelState.AddModelError("ProdusNouInventarCod", "Mai exista un produs cu acest cod");
+                }
+
                 if (ModelState.IsValid)
                 {
                     var produs = new Produs()

@@ -67,7 +67,7 @@ namespace Retete.Controllers
 
         public ActionResult BalantaStocuri()
         {
-            List<StocViewModel> stocInitial = Rapoarte.GenereazaStoc(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1));
+            List<StocViewModel> stocInitial = Rapoarte.GenereazaStoc(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddDays(-1));
             List<StocViewModel> stocFinal = Rapoarte.GenereazaStoc(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1).AddDays(-1));
             List<StocViewModel> vanzari = Rapoarte.GenereazaVanzariLunare(DateTime.Today.Month, DateTime.Today.Year, string.Empty);
             List<StocViewModel> receptii = Rapoarte.GenereazaReceptiiLunare(DateTime.Today.Month, DateTime.Today.Year);

@@ -359,9 +359,9 @@ namespace Retete.Helpers
                     sb.AppendLine("            <td style='" + culoareTextLinie + "'>&nbsp;</td>");
                     sb.AppendLine("            <td style='" + culoareTextLinie + "'>&nbsp;</td>");
                     sb.AppendLine("            <td style='" + culoareTextLinie + "'>&nbsp;</td>");
-                    sb.AppendLine("            <td style='" + culoareTextLinie + "'>" + receptie.TotalValoare.ToString("0.00", CultureInfo.InvariantCulture) + "</td>");
-                    sb.AppendLine("            <td style='" + culoareTextLinie + "'>" + receptie.TotalValoareTVA.ToString("0.00", CultureInfo.InvariantCulture) + "</td>");
-                    sb.AppendLine("            <td style='" + culoareTextLinie + "'>" + receptie.TotalValoareCuTVA.ToString("0.00", CultureInfo.InvariantCulture) + "</td>");
+                    sb.AppendLine("            <td style='" + culoareTextLinie + "'>" + receptie.Produse.Where(filtru => filtru.Produs.Categorie == categorie).Sum(filtru => filtru.Valoare).ToString("0.00", CultureInfo.InvariantCulture) + "</td>");
+                    sb.AppendLine("            <td style='" + culoareTextLinie + "'>" + receptie.Produse.Where(filtru => filtru.Produs.Categorie == categorie).Sum(filtru => filtru.ValoareTVA).ToString("0.00", CultureInfo.InvariantCulture) + "</td>");
+                    sb.AppendLine("            <td style='" + culoareTextLinie + "'>" + receptie.Produse.Where(filtru => filtru.Produs.Categorie == categorie).Sum(filtru => filtru.ValoareCuTVA).ToString("0.00", CultureInfo.InvariantCulture) + "</td>");
                     sb.AppendLine("            <td style='" + culoareTextLinie + "'>&nbsp;</td>");
                     sb.AppendLine("            <td style='" + culoareTextLinie + "'>&nbsp;</td>");
                     sb.AppendLine("        </tr>");
@@ -561,7 +561,7 @@ namespace Retete.Helpers
                 sb.AppendLine("                <td colspan='2' style='padding: 3px; border-width: 0px 1px 0px 1px'>Produse conform bon fiscal numar ...........</td>");
                 sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>-</td>");
                 sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>1</td>");
-                sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + elementeVanzare.Sum(element => element.Pret / (new decimal(1.24))).ToString("0.00") + "</td>");
+                sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + elementeVanzare.Sum(element => element.Pret / (new decimal(1.24)) * element.Portii).ToString("0.00") + "</td>");
                 sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + elementeVanzare.Sum(element => element.Pret / (new decimal(1.24)) * element.Portii).ToString("0.00") + "</td>");
                 sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + elementeVanzare.Sum(element => element.Pret / (new decimal(1.24)) * (new decimal(0.24)) * element.Portii).ToString("0.00") + "</td>");
                 sb.AppendLine("            </tr>");
