@@ -184,7 +184,7 @@ namespace Retete.Controllers
 				var ultimulStoc = entities.Stoc.OrderByDescending(element => element.Data).FirstOrDefault();
 				var produseCasate = new List<ElementStoc>();
 
-				foreach (var element in result.Stoc)
+				foreach (var element in result.Stoc ?? new List<StocViewModel>())
 				{
 					if (element.ID == 0)
 					{

@@ -93,7 +93,7 @@ namespace Retete.Controllers
                     TotalValoare = receptie.CorectieValoare,
                     TotalValoareCuTVA = receptie.CorectieValoareCuTva,
                     TotalValoareTVA = receptie.CorectieValoareTva,
-                    CodUltimulProdus = ultimulProdus.Cod
+                    CodUltimulProdus = ultimulProdus?.Cod
                 });
         }
 

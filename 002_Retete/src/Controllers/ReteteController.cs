@@ -175,7 +175,7 @@ namespace Retete.Controllers
                 if (result.ProdusNouCantitate <= 0)
                     ModelState.AddModelError("ProdusNouCantitate", "Cantitatea trebuie sa fie mai mare decat zero");
 
-                if (result.ProdusNouID <= 0)
+                if (result.ProdusNouID <= 0 || !entities.Produse.Any(element => element.ID == result.ProdusNouID))
                     ModelState.AddModelError("ProdusNouNume", "Codul nu este completat");
 
                 if (ModelState.IsValid)
@@ -350,7 +350,7 @@ namespace Retete.Controllers
                 if (result.ProdusNouCantitate <= 0)
                     ModelState.AddModelError("ProdusNouCantitate", "Cantitatea trebuie sa fie mai mare decat zero");
 
-                if (result.ProdusNouID <= 0)
+                if (result.ProdusNouID <= 0 || !entities.Produse.Any(element => element.ID == result.ProdusNouID))
                     ModelState.AddModelError("ProdusNouNume", "Codul nu este completat");
 
                 if (ModelState.IsValid)

@@ -380,7 +380,7 @@ namespace Retete.Controllers
                             }
                         }
                         
-                        Process.Start(new ProcessStartInfo { WorkingDirectory = ConfigurationManager.AppSettings["FPrintPath"], FileName = ConfigurationManager.AppSettings["FPrintExe"], Arguments = ConfigurationManager.AppSettings["FPrintInput"] });
+                        using (Process.Start(new ProcessStartInfo { WorkingDirectory = ConfigurationManager.AppSettings["FPrintPath"], FileName = ConfigurationManager.AppSettings["FPrintExe"], Arguments = ConfigurationManager.AppSettings["FPrintInput"] })) { }
                     }
 
                     if (result.TiparesteFactura)

@@ -370,6 +370,7 @@ namespace Retete.Helpers
                 }
             }
 
+            if (receptie.Produse == null) receptie.Produse = new List<ReceptieProdus>();
             sb.AppendLine("<b>Totaluri pe grupe de TVA</b><br />");
             sb.AppendLine("<table cellpadding='2px' cellspacing='0px'>");
             sb.AppendLine("    <tr>");
@@ -586,7 +587,7 @@ namespace Retete.Helpers
             sb.AppendLine("                    Numele delegatului: " + ConfigurationManager.AppSettings["DelegatNume"] + "<br />");
             sb.AppendLine("                    CI Seria: " + ConfigurationManager.AppSettings["DelegatBuletinSerie"] + ", nr: " + ConfigurationManager.AppSettings["DelegatBuletinNumar"] + ", eliberat(a): " + ConfigurationManager.AppSettings["DelegatBuletinPolitie"] + "<br />");
             sb.AppendLine("                    Mijlocul de transport: " + ConfigurationManager.AppSettings["DelegatTransport"] + "<br />");
-            sb.AppendLine("                    Expedierea s-a facut in prezenta noastra la data de: " + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + ", ora: " + DateTime.Now.ToString("hh:mm:ss", CultureInfo.InvariantCulture) + "<br />");
+            sb.AppendLine("                    Expedierea s-a facut in prezenta noastra la data de: " + DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + ", ora: " + DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture) + "<br />");
             sb.AppendLine("                    Semnaturile: .................................<br />");
             sb.AppendLine("                </td>");
             sb.AppendLine("                <td valign='top' style='padding: 3px'>Total</td>");
