@@ -85,5 +85,11 @@ namespace Retete.Controllers
             results = results.Distinct().OrderBy(element => element.ClientNume);
             return Json(results.Take(int.Parse(Request["maxRows"])).ToArray(), JsonRequestBehavior.AllowGet);
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            entities.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

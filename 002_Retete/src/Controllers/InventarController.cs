@@ -328,5 +328,11 @@ namespace Retete.Controllers
 			else
 				return View(result);
 		}
+
+		protected override void Dispose(bool disposing)
+		{
+			entities.Dispose();
+			base.Dispose(disposing);
+		}
 	}
 }

@@ -502,5 +502,11 @@ namespace Retete.Controllers
                 return RedirectToAction("Index");
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            entities.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

@@ -441,5 +441,11 @@ namespace Retete.Controllers
             
             return View(result);
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            entities.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

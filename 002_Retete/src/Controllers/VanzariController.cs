@@ -518,5 +518,11 @@ namespace Retete.Controllers
                 return View(new BonConsumViewModel { Data = result.Data, Categorie = result.Categorie, Elemente = elementeRaport, Categorii = categorii });
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            entities.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

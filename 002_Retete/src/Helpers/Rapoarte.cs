@@ -370,6 +370,8 @@ namespace Retete.Helpers
                 }
             }
 
+            ctx.Dispose();
+
             if (receptie.Produse == null) receptie.Produse = new List<ReceptieProdus>();
             sb.AppendLine("<b>Totaluri pe grupe de TVA</b><br />");
             sb.AppendLine("<table cellpadding='2px' cellspacing='0px'>");
@@ -648,6 +650,7 @@ namespace Retete.Helpers
             sb.AppendLine("        </table>");
             sb.AppendLine("    </body>");
             sb.AppendLine("</html>");
+            ctx.Dispose();
 
             var text = sb.ToString();
 
@@ -656,61 +659,69 @@ namespace Retete.Helpers
 
         public static List<StocViewModel> GenereazaStoc(DateTime data)
         {
-            ReteteEntities ctx = new ReteteEntities();
-            DateTime limita = data.Date.AddDays(1);
-
-            var inventare = ctx.Stoc.Where(element => element.Data < limita).ToList();
-            var receptii = ctx.ReceptiiProduse.Where(element => element.Receptie.Data < limita).Select(element => new { element.IDProdus, element.Receptie.Data, Cantitate = element.Cantitate * element.Gramaj }).ToList();
-            var vanzari = ctx.ElementeVanzari.Include("Vanzare").Where(element => element.Vanzare.Data < limita).ToList()
-                .SelectMany(element => Consum(element).Select(produs => new { IDProdus = produs.Key, Data = element.Vanzare.Data.Value, Cantitate = produs.Value })).ToList();
-
-            var stoc = new List<StocViewModel>();
-            foreach (Produs produs in ctx.Produse.OrderBy(element => element.Nume).ToList())
+            using (ReteteEntities ctx = new ReteteEntities())
             {
-                ElementStoc inventar = inventare.Where(element => element.IDProdus == produs.ID).OrderByDescending(element => element.Data).FirstOrDefault();
-                DateTime dataInventar = inventar == null ? DateTime.MinValue : inventar.Data;
-                decimal cantitate = (inventar == null ? 0 : inventar.Cantitate)
-                    + receptii.Where(element => element.IDProdus == produs.ID && element.Data > dataInventar).Sum(element => element.Cantitate)
-                    - vanzari.Where(element => element.IDProdus == produs.ID && element.Data > dataInventar).Sum(element => element.Cantitate);
+                DateTime limita = data.Date.AddDays(1);
 
-                stoc.Add(RandStoc(produs, cantitate));
+                var inventare = ctx.Stoc.Where(element => element.Data < limita).ToList();
+                var receptii = ctx.ReceptiiProduse.Where(element => element.Receptie.Data < limita).Select(element => new { element.IDProdus, element.Receptie.Data, Cantitate = element.Cantitate * element.Gramaj }).ToList();
+                var vanzari = ctx.ElementeVanzari.Include("Vanzare").Where(element => element.Vanzare.Data < limita).ToList()
+                    .SelectMany(element => Consum(element).Select(produs => new { IDProdus = produs.Key, Data = element.Vanzare.Data.Value, Cantitate = produs.Value })).ToList();
+
+                var stoc = new List<StocViewModel>();
+                foreach (Produs produs in ctx.Produse.OrderBy(element => element.Nume).ToList())
+                {
+                    ElementStoc inventar = inventare.Where(element => element.IDProdus == produs.ID).OrderByDescending(element => element.Data).FirstOrDefault();
+                    DateTime dataInventar = inventar == null ? DateTime.MinValue : inventar.Data;
+                    decimal cantitate = (inventar == null ? 0 : inventar.Cantitate)
+                        + receptii.Where(element => element.IDProdus == produs.ID && element.Data > dataInventar).Sum(element => element.Cantitate)
+                        - vanzari.Where(element => element.IDProdus == produs.ID && element.Data > dataInventar).Sum(element => element.Cantitate);
+
+                    stoc.Add(RandStoc(produs, cantitate));
+                }
+
+                return stoc;
             }
-
-            return stoc;
         }
 
         public static List<StocViewModel> GenereazaVanzari(DateTime data, string categorie)
         {
-            ReteteEntities ctx = new ReteteEntities();
-            DateTime inceput = data.Date;
-            DateTime limita = inceput.AddDays(1);
+            using (ReteteEntities ctx = new ReteteEntities())
+            {
+                DateTime inceput = data.Date;
+                DateTime limita = inceput.AddDays(1);
 
-            return GenereazaConsum(ctx, ctx.ElementeVanzari.Where(element => element.Vanzare.Data >= inceput && element.Vanzare.Data < limita).ToList(), categorie);
+                return GenereazaConsum(ctx, ctx.ElementeVanzari.Where(element => element.Vanzare.Data >= inceput && element.Vanzare.Data < limita).ToList(), categorie);
+            }
         }
 
         public static List<StocViewModel> GenereazaVanzariLunare(int luna, int an, string categorie)
         {
-            ReteteEntities ctx = new ReteteEntities();
-            DateTime inceput = new DateTime(an, luna, 1);
-            DateTime limita = inceput.AddMonths(1);
+            using (ReteteEntities ctx = new ReteteEntities())
+            {
+                DateTime inceput = new DateTime(an, luna, 1);
+                DateTime limita = inceput.AddMonths(1);
 
-            return GenereazaConsum(ctx, ctx.ElementeVanzari.Where(element => element.Vanzare.Data >= inceput && element.Vanzare.Data < limita).ToList(), categorie);
+                return GenereazaConsum(ctx, ctx.ElementeVanzari.Where(element => element.Vanzare.Data >= inceput && element.Vanzare.Data < limita).ToList(), categorie);
+            }
         }
 
         public static List<StocViewModel> GenereazaVanzariRetete(DateTime data)
         {
-            ReteteEntities ctx = new ReteteEntities();
-            List<StocViewModel> vanzari = GenereazaVanzariSimple(data).Where(element => element.ID != 0).ToList();
-
-            foreach (StocViewModel element in vanzari)
+            using (ReteteEntities ctx = new ReteteEntities())
             {
-                if (element.Categorie == "Meniu")
-                    element.PretCumparare = ctx.Meniuri.First(meniu => meniu.ID == element.ID).Retete.Sum(meniuReteta => meniuReteta.Portii * CostPortie(meniuReteta.Reteta));
-                else
-                    element.PretCumparare = CostPortie(ctx.Retete.First(reteta => reteta.ID == element.ID));
-            }
+                List<StocViewModel> vanzari = GenereazaVanzariSimple(data).Where(element => element.ID != 0).ToList();
 
-            return vanzari;
+                foreach (StocViewModel element in vanzari)
+                {
+                    if (element.Categorie == "Meniu")
+                        element.PretCumparare = ctx.Meniuri.First(meniu => meniu.ID == element.ID).Retete.Sum(meniuReteta => meniuReteta.Portii * CostPortie(meniuReteta.Reteta));
+                    else
+                        element.PretCumparare = CostPortie(ctx.Retete.First(reteta => reteta.ID == element.ID));
+                }
+
+                return vanzari;
+            }
         }
 
         // produsele consumate de elementele vandute, cu cantitatile lor
@@ -759,45 +770,48 @@ namespace Retete.Helpers
 
         public static List<StocViewModel> GenereazaReceptii(DateTime data)
         {
-            ReteteEntities ctx = new ReteteEntities();
+            using (ReteteEntities ctx = new ReteteEntities())
+            {
+                var stocReceptii = (
+                    from receptie in ctx.ReceptiiProduse
+                    where receptie.Receptie.Data == data
+                    group receptie by receptie.IDProdus into grupe
+                    select new StocViewModel { ID = grupe.Key, Cantitate = grupe.Sum(element => element.Cantitate * element.Gramaj) }
+                );
 
-            var stocReceptii = (
-                from receptie in ctx.ReceptiiProduse
-                where receptie.Receptie.Data == data
-                group receptie by receptie.IDProdus into grupe
-                select new StocViewModel { ID = grupe.Key, Cantitate = grupe.Sum(element => element.Cantitate * element.Gramaj) }
-            );
-
-            return stocReceptii.ToList();
+                return stocReceptii.ToList();
+            }
         }
 
         public static List<StocViewModel> GenereazaVanzariSimple(DateTime data)
         {
-            ReteteEntities ctx = new ReteteEntities();
+            using (ReteteEntities ctx = new ReteteEntities())
+            {
+                var elemente = from elementeVanzari in ctx.ElementeVanzari
+                               where elementeVanzari.Vanzare.Data == data && (elementeVanzari.Vanzare.Tip == "Plata numerar" || elementeVanzari.Vanzare.Tip == "Plata prin virament")
+                               select new { elementeVanzari.IDVanzare, IDElementVanzare = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.ID : (elementeVanzari.IDMeniu.HasValue == true ? elementeVanzari.Meniu.ID : 0), Cod = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.Cod : (elementeVanzari.IDMeniu.HasValue == true ? elementeVanzari.Meniu.Cod : string.Empty), Nume = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.Nume : (elementeVanzari.IDMeniu.HasValue == true ? elementeVanzari.Meniu.Denumire : string.Empty), UnitateMasura = "buc", Categorie = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.Categorie : (elementeVanzari.IDMeniu.HasValue == true ? "Meniu" : string.Empty), Cantitate = elementeVanzari.Portii, Pret = elementeVanzari.Pret };
 
-            var elemente = from elementeVanzari in ctx.ElementeVanzari
-                           where elementeVanzari.Vanzare.Data == data && (elementeVanzari.Vanzare.Tip == "Plata numerar" || elementeVanzari.Vanzare.Tip == "Plata prin virament")
-                           select new { elementeVanzari.IDVanzare, IDElementVanzare = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.ID : (elementeVanzari.IDMeniu.HasValue == true ? elementeVanzari.Meniu.ID : 0), Cod = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.Cod : (elementeVanzari.IDMeniu.HasValue == true ? elementeVanzari.Meniu.Cod : string.Empty), Nume = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.Nume : (elementeVanzari.IDMeniu.HasValue == true ? elementeVanzari.Meniu.Denumire : string.Empty), UnitateMasura = "buc", Categorie = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.Categorie : (elementeVanzari.IDMeniu.HasValue == true ? "Meniu" : string.Empty), Cantitate = elementeVanzari.Portii, Pret = elementeVanzari.Pret };
+                var grupe = from vanzare in elemente
+                            group vanzare by new { vanzare.IDElementVanzare, vanzare.Nume, vanzare.Cod, vanzare.UnitateMasura, vanzare.Categorie } into grupa
+                            select new StocViewModel { ID = grupa.Key.IDElementVanzare, Nume = grupa.Key.Nume, Cod = grupa.Key.Cod, Categorie = grupa.Key.Categorie, UnitateMasura = grupa.Key.UnitateMasura, Cantitate = grupa.Sum(element => element.Cantitate), Pret = grupa.Average(element => element.Pret), PretCumparare = grupa.Average(element => element.Pret) };
 
-            var grupe = from vanzare in elemente
-                        group vanzare by new { vanzare.IDElementVanzare, vanzare.Nume, vanzare.Cod, vanzare.UnitateMasura, vanzare.Categorie } into grupa
-                        select new StocViewModel { ID = grupa.Key.IDElementVanzare, Nume = grupa.Key.Nume, Cod = grupa.Key.Cod, Categorie = grupa.Key.Categorie, UnitateMasura = grupa.Key.UnitateMasura, Cantitate = grupa.Sum(element => element.Cantitate), Pret = grupa.Average(element => element.Pret), PretCumparare = grupa.Average(element => element.Pret) };
-
-            return grupe.ToList();
+                return grupe.ToList();
+            }
         }
 
         public static List<StocViewModel> GenereazaReceptiiLunare(int luna, int an)
         {
-            ReteteEntities ctx = new ReteteEntities();
+            using (ReteteEntities ctx = new ReteteEntities())
+            {
+                var stocReceptii = (
+                    from receptie in ctx.ReceptiiProduse
+                    where receptie.Receptie.Data.Month == luna && receptie.Receptie.Data.Year == an
+                    group receptie by receptie.IDProdus into grupe
+                    select new StocViewModel { ID = grupe.Key, Cantitate = grupe.Sum(element => element.Cantitate * element.Gramaj) }
+                );
 
-            var stocReceptii = (
-                from receptie in ctx.ReceptiiProduse
-                where receptie.Receptie.Data.Month == luna && receptie.Receptie.Data.Year == an
-                group receptie by receptie.IDProdus into grupe
-                select new StocViewModel { ID = grupe.Key, Cantitate = grupe.Sum(element => element.Cantitate * element.Gramaj) }
-            );
-
-            return stocReceptii.ToList();
+                return stocReceptii.ToList();
+            }
         }
     }
 
