@@ -315,6 +315,8 @@ namespace Retete.Helpers
 
                 foreach (string categorie in grupe)
                 {
+                    var produseCategorie = receptie.Produse.Where(filtru => filtru.Produs.Categorie == categorie).ToList();
+
                     sb.AppendLine("      <b>Categorie: </b>" + HttpUtility.HtmlEncode(categorie) + "<br />");
                     sb.AppendLine("      <table cellpadding='2px' cellspacing='0px' style='width: 100%'>");
                     sb.AppendLine("          <tr style='text-align: center'>");
@@ -331,7 +333,7 @@ namespace Retete.Helpers
                     sb.AppendLine("              <td style='width: 70px; " + culoareTextAntet + "'>Adaos</td>");
                     sb.AppendLine("          </tr>");
 
-                    foreach (ReceptieProdus element in receptie.Produse.Where(filtru => filtru.Produs.Categorie == categorie))
+                    foreach (ReceptieProdus element in produseCategorie)
                     {
                         ReceptieProdus ultimulElement = ctx.ReceptiiProduse.Where(filtru => filtru.Produs.ID == element.IDProdus).OrderByDescending(filtru => filtru.Receptie.Data).Skip(1).FirstOrDefault();
                         if (ultimulElement != null && ultimulElement.PretVanzare != element.PretVanzare)
@@ -359,9 +361,9 @@ namespace Retete.Helpers
                     sb.AppendLine("            <td style='" + culoareTextLinie + "'>&nbsp;</td>");
                     sb.AppendLine("            <td style='" + culoareTextLinie + "'>&nbsp;</td>");
                     sb.AppendLine("            <td style='" + culoareTextLinie + "'>&nbsp;</td>");
-                    sb.AppendLine("            <td style='" + culoareTextLinie + "'>" + receptie.Produse.Where(filtru => filtru.Produs.Categorie == categorie).Sum(filtru => filtru.Valoare).ToString("0.00", CultureInfo.InvariantCulture) + "</td>");
-                    sb.AppendLine("            <td style='" + culoareTextLinie + "'>" + receptie.Produse.Where(filtru => filtru.Produs.Categorie == categorie).Sum(filtru => filtru.ValoareTVA).ToString("0.00", CultureInfo.InvariantCulture) + "</td>");
-                    sb.AppendLine("            <td style='" + culoareTextLinie + "'>" + receptie.Produse.Where(filtru => filtru.Produs.Categorie == categorie).Sum(filtru => filtru.ValoareCuTVA).ToString("0.00", CultureInfo.InvariantCulture) + "</td>");
+                    sb.AppendLine("            <td style='" + culoareTextLinie + "'>" + produseCategorie.Sum(filtru => filtru.Valoare).ToString("0.00", CultureInfo.InvariantCulture) + "</td>");
+                    sb.AppendLine("            <td style='" + culoareTextLinie + "'>" + produseCategorie.Sum(filtru => filtru.ValoareTVA).ToString("0.00", CultureInfo.InvariantCulture) + "</td>");
+                    sb.AppendLine("            <td style='" + culoareTextLinie + "'>" + produseCategorie.Sum(filtru => filtru.ValoareCuTVA).ToString("0.00", CultureInfo.InvariantCulture) + "</td>");
                     sb.AppendLine("            <td style='" + culoareTextLinie + "'>&nbsp;</td>");
                     sb.AppendLine("            <td style='" + culoareTextLinie + "'>&nbsp;</td>");
                     sb.AppendLine("        </tr>");
