@@ -4,7 +4,7 @@
 # builds, and serves the web root with fastcgi-mono-server4 behind nginx.
 set -e
 cd "$(dirname "$0")"
-WEB=$(pwd)/002_Retete/src
+WEB=$(pwd)/Retete
 if ! command -v fastcgi-mono-server4 nginx mariadbd >/dev/null; then
   apt-get update
   DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete mono-fastcgi-server4 nginx-light mariadb-server

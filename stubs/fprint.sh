@@ -1,5 +1,5 @@
 #!/bin/sh
-# Stand-in for the fiscal printer's program (FPrintExe in 002_Retete/src/Web.config). VanzariController
+# Stand-in for the fiscal printer's program (FPrintExe in Retete/Web.config). VanzariController
 # writes the receipt's input file (FPrintInput) and starts this program with that file as its argument.
 # The real program drives the fiscal printer; this stand-in prints nothing: it reads the input file and
 # appends what the receipt would show to a log beside it (same name, extension .log):

@@ -31,10 +31,10 @@ namespace Retete.Tests
         static string FisierBon()
         {
             var web = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!File.Exists(Path.Combine(web.FullName, "002_Retete/src/Web.config")))
+            while (!File.Exists(Path.Combine(web.FullName, "Retete/Web.config")))
                 web = web.Parent;
-            string config = File.ReadAllText(Path.Combine(web.FullName, "002_Retete/src/Web.config"));
-            return Path.Combine(web.FullName, "002_Retete/src", Regex.Match(config, "\"FPrintInput\" value=\"([^\"]*)\"").Groups[1].Value);
+            string config = File.ReadAllText(Path.Combine(web.FullName, "Retete/Web.config"));
+            return Path.Combine(web.FullName, "Retete", Regex.Match(config, "\"FPrintInput\" value=\"([^\"]*)\"").Groups[1].Value);
         }
 
         // the stand-in's log beside that file, from the given text on
