@@ -69,8 +69,7 @@ namespace Retete.Helpers
             sb.AppendLine("  </body>");
             sb.AppendLine("</html>");
 
-            string text = sb.ToString();
-            return text;
+            return sb.ToString();
         }
 
         public static string GenereazaRaportProductieNou(DateTime data, string categorie, List<StocViewModel> vanzari, List<StocViewModel> vanzariRetete)
@@ -167,8 +166,7 @@ namespace Retete.Helpers
             sb.AppendLine("  </body>");
             sb.AppendLine("</html>");
 
-            string text = sb.ToString();
-            return text;
+            return sb.ToString();
         }
 
         public static string GenereazaRaportProductie(DateTime data, List<RaportProductieElementViewModel> elemente)
@@ -226,8 +224,7 @@ namespace Retete.Helpers
             sb.AppendLine("  </body>");
             sb.AppendLine("</html>");
 
-            string text = sb.ToString();
-            return text;
+            return sb.ToString();
         }
 
         public static string GenereazaRaportCentralizator(DateTime data, List<CentralizatorElementViewModel> elemente)
@@ -282,8 +279,7 @@ namespace Retete.Helpers
             sb.AppendLine("  </body>");
             sb.AppendLine("</html>");
 
-            string text = sb.ToString();
-            return text;
+            return sb.ToString();
         }
 
         public static string GenereazaRaportProfitModificat(ReceptieViewModel receptie)
@@ -435,8 +431,7 @@ namespace Retete.Helpers
             sb.AppendLine("  </body>");
             sb.AppendLine("</html>");
 
-            string text = sb.ToString();
-            return text;
+            return sb.ToString();
         }
 
         public static string GenereazaRaportProduseCasate(List<ElementStoc> produseCasate)
@@ -474,8 +469,7 @@ namespace Retete.Helpers
                 sb.WriteLine("</html>");
                 sb.Flush();
 
-                string text = sb.ToString();
-                return text;
+                return sb.ToString();
             }
         }
 
@@ -553,9 +547,9 @@ namespace Retete.Helpers
                     sb.AppendLine("                <td colspan='2' style='padding: 3px; border-width: 0px 1px 0px 1px'>" + HttpUtility.HtmlEncode(elementeVanzare[i].Nume) + "</td>");
                     sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>portie</td>");
                     sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + elementeVanzare[i].Portii + "</td>");
-                    sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + (elementeVanzare[i].Pret / (new decimal(1.24))).ToString("0.00") + "</td>");
-                    sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + (elementeVanzare[i].Pret / (new decimal(1.24)) * elementeVanzare[i].Portii).ToString("0.00") + "</td>");
-                    sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + (elementeVanzare[i].Pret / (new decimal(1.24)) * (new decimal(0.24)) * elementeVanzare[i].Portii).ToString("0.00") + "</td>");
+                    sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + (elementeVanzare[i].Pret / 1.24m).ToString("0.00") + "</td>");
+                    sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + (elementeVanzare[i].Pret / 1.24m * elementeVanzare[i].Portii).ToString("0.00") + "</td>");
+                    sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + (elementeVanzare[i].Pret / 1.24m * 0.24m * elementeVanzare[i].Portii).ToString("0.00") + "</td>");
                     sb.AppendLine("            </tr>");
                 }
             }
@@ -566,17 +560,17 @@ namespace Retete.Helpers
                 sb.AppendLine("                <td colspan='2' style='padding: 3px; border-width: 0px 1px 0px 1px'>Produse conform bon fiscal numar ...........</td>");
                 sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>-</td>");
                 sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>1</td>");
-                sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + elementeVanzare.Sum(element => element.Pret / (new decimal(1.24)) * element.Portii).ToString("0.00") + "</td>");
-                sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + elementeVanzare.Sum(element => element.Pret / (new decimal(1.24)) * element.Portii).ToString("0.00") + "</td>");
-                sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + elementeVanzare.Sum(element => element.Pret / (new decimal(1.24)) * (new decimal(0.24)) * element.Portii).ToString("0.00") + "</td>");
+                sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + elementeVanzare.Sum(element => element.Pret / 1.24m * element.Portii).ToString("0.00") + "</td>");
+                sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + elementeVanzare.Sum(element => element.Pret / 1.24m * element.Portii).ToString("0.00") + "</td>");
+                sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'>" + elementeVanzare.Sum(element => element.Pret / 1.24m * 0.24m * element.Portii).ToString("0.00") + "</td>");
                 sb.AppendLine("            </tr>");
             }
 
             sb.AppendLine("            <tr style='height: 100%'>");
             sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'></td>");
             sb.AppendLine("                <td colspan='2' valign='bottom' style='padding: 3px; border-width: 0px 1px 0px 1px'>");
-            sb.AppendLine("                    " + System.Configuration.ConfigurationManager.AppSettings["EmitentFacturaNume"] + "<br />");
-            sb.AppendLine("                    " + System.Configuration.ConfigurationManager.AppSettings["EmitentFacturaBuletinSerie"] + " " + System.Configuration.ConfigurationManager.AppSettings["EmitentFacturaBuletinNumar"] + " CNP " + System.Configuration.ConfigurationManager.AppSettings["EmitentFacturaCNP"]);
+            sb.AppendLine("                    " + ConfigurationManager.AppSettings["EmitentFacturaNume"] + "<br />");
+            sb.AppendLine("                    " + ConfigurationManager.AppSettings["EmitentFacturaBuletinSerie"] + " " + ConfigurationManager.AppSettings["EmitentFacturaBuletinNumar"] + " CNP " + ConfigurationManager.AppSettings["EmitentFacturaCNP"]);
             sb.AppendLine("                </td>");
             sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'></td>");
             sb.AppendLine("                <td style='text-align: center; padding: 3px; border-width: 0px 1px 0px 1px'></td>");
@@ -595,8 +589,8 @@ namespace Retete.Helpers
             sb.AppendLine("                    Semnaturile: .................................<br />");
             sb.AppendLine("                </td>");
             sb.AppendLine("                <td valign='top' style='padding: 3px'>Total</td>");
-            sb.AppendLine("                <td valign='top' style='padding: 3px; text-align: center'>" + elementeVanzare.Sum(element => element.Pret / (new decimal(1.24)) * element.Portii).ToString("0.00") + "</td>");
-            sb.AppendLine("                <td valign='top' style='padding: 3px; text-align: center'>" + elementeVanzare.Sum(element => element.Pret / (new decimal(1.24)) * (new decimal(0.24)) * element.Portii).ToString("0.00") + "</td>");
+            sb.AppendLine("                <td valign='top' style='padding: 3px; text-align: center'>" + elementeVanzare.Sum(element => element.Pret / 1.24m * element.Portii).ToString("0.00") + "</td>");
+            sb.AppendLine("                <td valign='top' style='padding: 3px; text-align: center'>" + elementeVanzare.Sum(element => element.Pret / 1.24m * 0.24m * element.Portii).ToString("0.00") + "</td>");
             sb.AppendLine("            </tr>");
             sb.AppendLine("            <tr>");
             sb.AppendLine("                <td style='padding: 3px'>Semnatura<br />de primire</td>");
@@ -611,8 +605,7 @@ namespace Retete.Helpers
             sb.AppendLine("    </body>");
             sb.AppendLine("</html>");
 
-            string text = sb.ToString();
-            return text;
+            return sb.ToString();
         }
 
         public static string GenereazaReteta(int idReteta)
@@ -654,9 +647,7 @@ namespace Retete.Helpers
             sb.AppendLine("</html>");
             ctx.Dispose();
 
-            var text = sb.ToString();
-
-            return text;
+            return sb.ToString();
         }
 
         public static List<StocViewModel> GenereazaStoc(DateTime data)
@@ -791,7 +782,7 @@ namespace Retete.Helpers
             {
                 var elemente = from elementeVanzari in ctx.ElementeVanzari
                                where elementeVanzari.Vanzare.Data == data && (elementeVanzari.Vanzare.Tip == "Plata numerar" || elementeVanzari.Vanzare.Tip == "Plata prin virament")
-                               select new { elementeVanzari.IDVanzare, IDElementVanzare = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.ID : (elementeVanzari.IDMeniu.HasValue == true ? elementeVanzari.Meniu.ID : 0), Cod = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.Cod : (elementeVanzari.IDMeniu.HasValue == true ? elementeVanzari.Meniu.Cod : string.Empty), Nume = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.Nume : (elementeVanzari.IDMeniu.HasValue == true ? elementeVanzari.Meniu.Denumire : string.Empty), UnitateMasura = "buc", Categorie = elementeVanzari.IDReteta.HasValue == true ? elementeVanzari.Reteta.Categorie : (elementeVanzari.IDMeniu.HasValue == true ? "Meniu" : string.Empty), Cantitate = elementeVanzari.Portii, Pret = elementeVanzari.Pret };
+                               select new { elementeVanzari.IDVanzare, IDElementVanzare = elementeVanzari.IDReteta.HasValue ? elementeVanzari.Reteta.ID : (elementeVanzari.IDMeniu.HasValue ? elementeVanzari.Meniu.ID : 0), Cod = elementeVanzari.IDReteta.HasValue ? elementeVanzari.Reteta.Cod : (elementeVanzari.IDMeniu.HasValue ? elementeVanzari.Meniu.Cod : string.Empty), Nume = elementeVanzari.IDReteta.HasValue ? elementeVanzari.Reteta.Nume : (elementeVanzari.IDMeniu.HasValue ? elementeVanzari.Meniu.Denumire : string.Empty), UnitateMasura = "buc", Categorie = elementeVanzari.IDReteta.HasValue ? elementeVanzari.Reteta.Categorie : (elementeVanzari.IDMeniu.HasValue ? "Meniu" : string.Empty), Cantitate = elementeVanzari.Portii, Pret = elementeVanzari.Pret };
 
                 var grupe = from vanzare in elemente
                             group vanzare by new { vanzare.IDElementVanzare, vanzare.Nume, vanzare.Cod, vanzare.UnitateMasura, vanzare.Categorie } into grupa

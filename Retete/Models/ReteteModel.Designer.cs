@@ -217,7 +217,7 @@ namespace Retete.Models
         #endregion
 
         public decimal ValoareCumparare { get { return Cantitate * Produs.PretCumparare; } }
-        public decimal CostCumpararePortie { get { return Reteta != null ? ValoareCumparare / (decimal)Reteta.MultiplicatorCantitati : 0; } }
+        public decimal CostCumpararePortie { get { return Reteta != null ? ValoareCumparare / Reteta.MultiplicatorCantitati : 0; } }
         public decimal ValoareCumparareCuTVA { get { return ValoareCumparare * 1.24m; } }
         public decimal CostCumpararePortieCuTVA { get { return CostCumpararePortie * 1.24m; } }
     }

@@ -329,7 +329,7 @@ namespace Retete.ViewModels
                 // Applies a fixed 1.24 factor for VAT on top of cost, markup and packaging; the
                 // 6.36 example above becomes 7.8864, still unrounded, and changing the rate means
                 // editing this literal.
-                return this.TotalCostCuAdaos * (decimal)1.24;
+                return this.TotalCostCuAdaos * 1.24m;
             }
         }
 
