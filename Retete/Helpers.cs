@@ -12,21 +12,21 @@ using Retete.ViewModels;
 public static class Helpers
 {
     
-    public static System.Web.Mvc.MvcHtmlString Calendar(this System.Web.Mvc.HtmlHelper html, int year, int month, System.DateTime selectedDate)
+    public static MvcHtmlString Calendar(this HtmlHelper html, int year, int month, DateTime selectedDate)
     {
         
-        System.Text.StringBuilder builder = new System.Text.StringBuilder();
-        System.Web.Mvc.TagBuilder tableBuilder = new System.Web.Mvc.TagBuilder("table");
+        StringBuilder builder = new StringBuilder();
+        TagBuilder tableBuilder = new TagBuilder("table");
         tableBuilder.AddCssClass("month-view");
         
-        System.DateTime firstOfMonth = new System.DateTime(year, month, 1);
-        System.DateTime previousMonth = firstOfMonth.AddDays(-1);
-        int daysInPreviousMonth = System.DateTime.DaysInMonth(previousMonth.Year, previousMonth.Month);
-        int daysInMonth = System.DateTime.DaysInMonth(year, month);
-        System.DateTime beginningOfNextMonth = firstOfMonth.AddDays(daysInMonth);
+        DateTime firstOfMonth = new DateTime(year, month, 1);
+        DateTime previousMonth = firstOfMonth.AddDays(-1);
+        int daysInPreviousMonth = DateTime.DaysInMonth(previousMonth.Year, previousMonth.Month);
+        int daysInMonth = DateTime.DaysInMonth(year, month);
+        DateTime beginningOfNextMonth = firstOfMonth.AddDays(daysInMonth);
         
-        System.DayOfWeek firstDayOfWeek = firstOfMonth.DayOfWeek;
-        int firstDayOfWeekNumber = ((int)(firstDayOfWeek));
+        DayOfWeek firstDayOfWeek = firstOfMonth.DayOfWeek;
+        int firstDayOfWeekNumber = (int)firstDayOfWeek;
         int currentCell = 1;
         int currentDate = 1;
       builder.AppendLine("    <caption>" + firstOfMonth.ToString("MMMM") + ", " + firstOfMonth.ToString("yyyy") + "</caption>");
@@ -52,7 +52,7 @@ public static class Helpers
           css = "today";
       }
       builder.AppendLine("            <td class=\"" + css + "\">");
-      builder.AppendLine("                " + System.Web.Mvc.Html.LinkExtensions.ActionLink(html, currentDate.ToString(), "Index", new { year = year, month = month, day = currentDate }));
+      builder.AppendLine("                " + html.ActionLink(currentDate.ToString(), "Index", new { year = year, month = month, day = currentDate }));
       builder.AppendLine("            </td>");
       currentCell++;
       currentDate++;

@@ -87,20 +87,20 @@ namespace Retete.ViewModels
             // The checks run in order, each on the date part: before today, today, today plus one,
             // today plus two, then anything later. For example, a date three days ahead fails all
             // four tests and gets the numeric date in parentheses.
-            if (setSelectedDate.Date < System.DateTime.Today) TitluVizualizare = "Consultare meniul zilei (" + setSelectedDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ")";
-            else if (setSelectedDate.Date == System.DateTime.Today) TitluVizualizare = "Consultare meniul zilei (astazi)";
-            else if (setSelectedDate.AddDays(-1).Date == System.DateTime.Today) TitluVizualizare = "Configurare meniul zilei (maine)";
-            else if (setSelectedDate.AddDays(-2).Date == System.DateTime.Today) TitluVizualizare = "Configurare meniul zilei (poimaine)";
+            if (setSelectedDate.Date < DateTime.Today) TitluVizualizare = "Consultare meniul zilei (" + setSelectedDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ")";
+            else if (setSelectedDate.Date == DateTime.Today) TitluVizualizare = "Consultare meniul zilei (astazi)";
+            else if (setSelectedDate.AddDays(-1).Date == DateTime.Today) TitluVizualizare = "Configurare meniul zilei (maine)";
+            else if (setSelectedDate.AddDays(-2).Date == DateTime.Today) TitluVizualizare = "Configurare meniul zilei (poimaine)";
             else TitluVizualizare = "Configurare meniul zilei (" + setSelectedDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + ")";
 
             // Today counts as closed, so the insertion row shows only from tomorrow on. The two
             // values are CSS visibility keywords.
-            if (setSelectedDate.Date <= System.DateTime.Today) InsertionRowVisibility = "hidden";
+            if (setSelectedDate.Date <= DateTime.Today) InsertionRowVisibility = "hidden";
             else InsertionRowVisibility = "visible";
         }
 
         // constructor alternativ. primeste ca parametru meniul zilei si genereaza view model-ul
-        public MeniulZileiViewModel(Meniu setMeniulZilei) : this(setMeniulZilei, System.DateTime.Today)
+        public MeniulZileiViewModel(Meniu setMeniulZilei) : this(setMeniulZilei, DateTime.Today)
         {
         }
 
