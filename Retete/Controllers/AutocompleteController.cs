@@ -53,16 +53,16 @@ namespace Retete.Controllers
         public ActionResult ElementeVanzare()
         {       
             var contains = Request["contains"];         
-            var results1 =
+            var meniuri =
                 from element in entities.Meniuri
-                where ((element.Cod + " " + element.Denumire).Contains(contains) && ((element.Cod + " " + element.Denumire).Contains("!)") == false))
+                where ((element.Cod + " " + element.Denumire).Contains(contains) && !(element.Cod + " " + element.Denumire).Contains("!)"))
                 select new { Nume = element.Denumire + " (Meniu)", IDMeniu = element.ID, IDReteta = -1, IDProdus = -1, Pret = element.Pret, Cod = element.Cod};
-            var results2 =
+            var retete =
                 from element in entities.Retete
                 where ((element.Cod + " " + element.Nume).Contains(contains))
                 select new { Nume = element.Nume + " (Reteta)", IDMeniu = -1, IDReteta = element.ID, IDProdus = -1, Pret = element.Pret, Cod = element.Cod };    
-            var results = results1.Union(results2).OrderBy(element => element.Nume);
-            return Json(results.Take(int.Parse(Request["maxRows"])).ToArray(), JsonRequestBehavior.AllowGet); ;
+            var results = meniuri.Union(retete).OrderBy(element => element.Nume);
+            return Json(results.Take(int.Parse(Request["maxRows"])).ToArray(), JsonRequestBehavior.AllowGet);
         }               
         // Search action for product category
         public ActionResult Categorii()

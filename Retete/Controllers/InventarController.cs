@@ -64,7 +64,6 @@ namespace Retete.Controllers
 		public ActionResult ExportExcel()
 		{
 			var stoc = Rapoarte.GenereazaStoc(DateTime.Today);
-			var result = string.Empty;
 			using (var writer = new StringWriter())
 			{
 				writer.WriteLine("<html>");
@@ -285,7 +284,7 @@ namespace Retete.Controllers
 				ModelState.AddModelError("ProdusCod", "Exista receptii pe acest produs. Produsul poate fi doar inlocuit.");
 			if (entities.ElementeVanzari.Any(element => element.IDProdus == result.Produs.ID) && result.IDProdusInlocuitor == 0)
 				ModelState.AddModelError("ProdusCod", "Exista vanzari pe acest produs. Produsul poate fi doar inlocuit.");
-			if (entities.ElementeVanzari.Any(element => element.Reteta.Produse.Any(filtru => filtru.Produs.ID == result.Produs.ID) == true) && result.IDProdusInlocuitor == 0)
+			if (entities.ElementeVanzari.Any(element => element.Reteta.Produse.Any(filtru => filtru.Produs.ID == result.Produs.ID)) && result.IDProdusInlocuitor == 0)
 				ModelState.AddModelError("ProdusCod", "Exista vanzari pe acest produs. Produsul poate fi doar inlocuit.");
 
 

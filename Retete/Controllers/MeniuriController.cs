@@ -19,12 +19,12 @@ namespace Retete.Controllers
             if (day.HasValue)
             {
                 DateTime selectedDate = new DateTime(year.Value, month.Value, day.Value);
-                meniuri = entities.Meniuri.Where(element => element.Valabilitate.Value == selectedDate.Date || element.Valabilitate.HasValue == false).ToList();
+                meniuri = entities.Meniuri.Where(element => element.Valabilitate.Value == selectedDate.Date || !element.Valabilitate.HasValue).ToList();
                 return View(new MeniuriViewModel(meniuri, selectedDate));
             }
             else
             {
-                meniuri = entities.Meniuri.Where(element => element.Valabilitate.Value == DateTime.Today || element.Valabilitate.HasValue == false).ToList();
+                meniuri = entities.Meniuri.Where(element => element.Valabilitate.Value == DateTime.Today || !element.Valabilitate.HasValue).ToList();
                 return View(new MeniuriViewModel(meniuri, DateTime.Today));
             }
         }
@@ -35,7 +35,7 @@ namespace Retete.Controllers
 
             if (!string.IsNullOrEmpty(Request["SelectedDate"]))
             {
-                var selectedDate = DateTime.Parse(Request["SelectedDate"].ToString());
+                var selectedDate = DateTime.Parse(Request["SelectedDate"]);
                 if (ultimulMeniu == null)
                     return View(new MeniuViewModel { MeniuNouValabilitate = selectedDate });
                 else
@@ -63,7 +63,7 @@ namespace Retete.Controllers
             if(daysToSubtract < 0)
                 daysToSubtract += 7;
 
-            var primaZiDinSaptamana = DateTime.Today.AddDays(-1 * daysToSubtract).Date;
+            var primaZiDinSaptamana = DateTime.Today.AddDays(-daysToSubtract).Date;
             var ultimaZiDinSaptamana = primaZiDinSaptamana.AddDays(6).Date;
 
             return View(entities.Meniuri.Where(element => element.Valabilitate.HasValue && element.Valabilitate.Value >= primaZiDinSaptamana && element.Valabilitate.Value <= ultimaZiDinSaptamana).OrderBy(element => element.Valabilitate).ToList());
@@ -73,7 +73,7 @@ namespace Retete.Controllers
         public ActionResult Index(MeniuriViewModel result)
         {
             Meniu meniu = entities.Meniuri.FirstOrDefault(element => element.ID == result.IDMeniuSters);
-            DateTime selectedDate = DateTime.Parse(Request["SelectedDate"].ToString());
+            DateTime selectedDate = DateTime.Parse(Request["SelectedDate"]);
 
             if (meniu != null)
             {
