@@ -348,7 +348,7 @@ namespace Retete.ViewModels
             this.IDProdusSters = -1;
 
             this.AdaosComercial = 3; 
-            this.PretAmbalaj = (decimal)0.36;
+            this.PretAmbalaj = 0.36m;
         }
 
         /// <summary>
@@ -362,7 +362,7 @@ namespace Retete.ViewModels
             this.IDProdusSters = -1;
 
             this.AdaosComercial = 3;
-            this.PretAmbalaj = (decimal)0.36;
+            this.PretAmbalaj = 0.36m;
         }
     }
 }
